@@ -7,9 +7,9 @@ using System.IO;
 using System.Collections.Generic;
 using System.Threading;
 
-using VelbeVel.Search;
-using VelbeVel.Graph;
-using VelbeVel.Buddy;
+using static VelbeVel.Search;
+using static VelbeVel.Graph;
+using static VelbeVel.Buddy;
 
 namespace VelbeVel
 {
@@ -193,7 +193,7 @@ namespace VelbeVel
 		{
 		   if (!updating_results && !loading && !scanning)
 		   {
-				updating_results_thread = new Thread(delegate
+				updating_results_thread = new Thread(delegate ()
 				 {
 				 	filter_not_a_combo_of_selected_song_box.Checked = true;
 				 	// The sorter is dropped before the results are filled so the view keeps the
@@ -432,7 +432,7 @@ namespace VelbeVel
 		   
 		   if (scanning == true) scanning_thread.Abort();
 
-		   scanning_thread = new Thread(delegate  
+		   scanning_thread = new Thread(delegate ()
 		   {
 				 buddy.RescanFiles(this);
 				 buddy.UpdateLibraryInfo(this);
@@ -475,7 +475,7 @@ namespace VelbeVel
 		   
 		   if (loading == true) loading_thread.Abort();
 
-		   loading_thread = new Thread(delegate  
+		   loading_thread = new Thread(delegate ()
 		   {
 			// delegate does not make use of passed paramaters, it just reads from the text fields of the form	
 		   buddy.ClearSongs();
@@ -620,15 +620,12 @@ namespace VelbeVel
 		}
 
 		/// <summary>
-		/// Loads the persistent store next to the executable and then deletes it. CodeBase is a
-		/// file URI, so after GetDirectoryName the path still starts with "file:\" and that prefix
-		/// is stripped to get a file system path.
+		/// Loads the persistent store next to the executable and then deletes it.
 		/// </summary>
 		private void button24_Click(object sender, System.EventArgs e)
 		{
-			string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\velbevel_store.txt";
-			
-			if (path.StartsWith(@"file:\")) path = path.Substring(@"file:\".Length);
+			string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\velbevel_store.txt";
+
 		   buddy.LoadPersistentStore(path, this);
 		   buddy.DeletePersistentStore(path, this);
 		}

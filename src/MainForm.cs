@@ -701,22 +701,13 @@ namespace VelbeVel
             if (loading == false)
             {
                 loading_thread = new Thread(delegate() {
-                // CodeBase yields a URI. Once the directory part is taken, a local path starts
-                // with "file:\", and that prefix is stripped to get a plain file path.
-                string configPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\velbevel_config.xml";
-                if (configPath.StartsWith(@"file:\"))
-                {
-                    configPath = configPath.Substring(@"file:\".Length);
-                }
+                // Location is the plain file path of the program, so both files lie next to it.
+                string configPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\velbevel_config.xml";
                 config.Save(configPath);
 
                 if (persistent_locations_store_active_box.Checked == true)
                 {
-                    string storePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\velbevel_store.txt";
-                    if (storePath.StartsWith(@"file:\"))
-                    {
-                        storePath = storePath.Substring(@"file:\".Length);
-                    }
+                    string storePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\velbevel_store.txt";
 
                     buddy.SavePersistentStore(storePath, this);
                 }
@@ -747,11 +738,7 @@ namespace VelbeVel
 
             CheckSubmitStatus();
 
-            string configPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\velbevel_config.xml";
-            if (configPath.StartsWith(@"file:\"))
-            {
-                configPath = configPath.Substring(@"file:\".Length);
-            }
+            string configPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\velbevel_config.xml";
 
             try
             {
@@ -922,11 +909,7 @@ namespace VelbeVel
             // library rescan, when the checkbox for the persistent store is on.
             if (persistent_locations_store_active_box.Checked == true)
             {
-                string storePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\velbevel_store.txt";
-                if (storePath.StartsWith(@"file:\"))
-                {
-                    storePath = storePath.Substring(@"file:\".Length);
-                }
+                string storePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\velbevel_store.txt";
 
                 buddy.LoadPersistentStore(storePath, this);
             }

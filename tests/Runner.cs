@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+
+namespace VelbeVel.Tests
+{
+	/// <summary>
+	/// Starts MainForm the way Runner.Main does, on a VirtualDJ home folder the test writes, and
+	/// drives it through its controls. Private controls and busy flags are reached by reflection.
+	/// </summary>
+	public class Runner
+	{
+		public static string Home;
+		public static string ExeDir { get { return Path.GetDirectoryName(typeof(MainForm).Assembly.Location); } }
+
+		public const string History =
+			"VirtualDJ History - 2008/12/24 22:00\r\n------------------------------\r\n" +
+			"22:40 - C:\\Music\\Song D.mp3\r\n22:30 - C:\\Music\\Song C.mp3\r\n22:20 - C:\\Music\\Song B.mp3\r\n22:10 - C:\\Music\\Song A.mp3\r\n\r\n" +
+			"VirtualDJ History - 2009/01/10 21:00\r\n------------------------------\r\n" +
+			"21:30 - C:\\Music\\Song C.mp3\r\n21:20 - C:\\Music\\Song B.mp3\r\n21:10 - C:\\Music\\Song E.mp3\r\n\r\n";
+
+		public const string Database =
+			"<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<VirtualDJ_Database Version=\"5\">\r\n" +
+			" <Song FileName=\"C:\\Music\\Song A.mp3\"><Infos SongLength=\"264600\" /><BPM Bpm=\"22050\" /></Song>\r\n" +
+			" <Song FileName=\"C:\\Music\\Song B.mp3\"><Infos SongLength=\"220500\" /><BPM Bpm=\"21168\" /></Song>\r\n" +
+			" <Song FileName=\"C:\\Music\\Song C.mp3\"><Infos SongLength=\"308700\" /><BPM Bpm=\"20671\" /></Song>\r\n" +
+			" <Song FileName=\"C:\\Music\\Song F.mp3\"><Infos SongLength=\"176400\" /><BPM Bpm=\"20354\" /></Song>\r\n" +
+			"</VirtualDJ_Database>\r\n";
+
+		/// <summary>
+		/// Writes a home folder with the given history and database, and a settings file next to
+		/// VelbeVel.exe that reads both and calculates combos, plus any further settings.
+		/// </summary>
+		public static void WriteSetup(string history = History, string database = Database, string settings = "")
+		{
+			Home = Path.Combine(Path.GetTempPath(), "velbevel_home_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Home);
+			File.WriteAllText(Path.Combine(Home, "history.txt"), history);
+			File.WriteAllText(Path.Combine(Home, "VirtualDJ Database.xml"), database);
+			File.Delete(Path.Combine(ExeDir, "velbevel_store.txt"));
+			File.WriteAllText(Path.Combine(ExeDir, "velbevel_config.xml"),
+				"<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Configuration>\r\n<VdjHome>" + Home + "</VdjHome>\r\n" +
+				"<ReadVdjHistory>true</ReadVdjHistory>\r\n<ReadVdjDatabase>true</ReadVdjDatabase>\r\n<CalcCombos>true</CalcCombos>\r\n" +
+				settings + "</Configuration>\r\n");
+		}
+
+		public static MainForm Start()
+		{
+			MainForm form = new MainForm();
+			form.Show();
+			Wait(form);
+			return form;
+		}
+
+		/// <summary>
+		/// Closes the form and waits for the thread that saves the settings and the store.
+		/// </summary>
+		public static void Close(MainForm form)
+		{
+			form.Close();
+			Thread saving = Field<Thread>(form, "loading_thread");
+			if (saving != null)
+				saving.Join(10000);
+			Pump(100);
+		}
+
+		public static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+		}
+
+		public static void Click(MainForm form, string button)
+		{
+			Field<Button>(form, button).PerformClick();
+			Wait(form);
+		}
+
+		public static void Pump(int milliseconds)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>
+		/// Pumps messages until none of the form's worker threads is busy.
+		/// </summary>
+		public static void Wait(MainForm form)
+		{
+			DateTime end = DateTime.Now.AddSeconds(30);
+			do
+			{
+				Pump(50);
+			} while (DateTime.Now < end && (Field<bool>(form, "loading") || Field<bool>(form, "scanning") ||
+				Field<bool>(form, "updating_results") || Field<bool>(form, "updating_song_details") ||
+				Field<bool>(form, "updating_session_view")));
+			Pump(100);
+		}
+
+		/// <summary>
+		/// Raises a control's DragDrop, or DragEnter, with a file drop list, as a drop from the
+		/// file manager does.
+		/// </summary>
+		public static void Drop(Control target, string file, string what = "OnDragDrop")
+		{
+			DataObject data = new DataObject();
+			System.Collections.Specialized.StringCollection files = new System.Collections.Specialized.StringCollection();
+			files.Add(file);
+			data.SetFileDropList(files);
+			DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+			typeof(Control).GetMethod(what, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { e });
+		}
+
+		public static ListViewItem Find(ListView list, string text)
+		{
+			foreach (ListViewItem item in list.Items)
+				if (item.Text == text)
+					return item;
+			return null;
+		}
+	}
+
+	[TestFixture, Apartment(ApartmentState.STA)]
+	public class StartTest
+	{
+		[Test]
+		public void StartListsTheSongsAndSessions()
+		{
+			Runner.WriteSetup();
+			MainForm form = Runner.Start();
+			try
+			{
+				Assert.AreEqual(6, form.listview_results.Items.Count);
+				Assert.IsNotNull(Runner.Find(form.listview_results, "Song F.mp3"));
+				Assert.AreEqual("120", Runner.Find(form.listview_results, "Song A.mp3").SubItems[3].Text);
+				Assert.AreEqual(2, form.filter_sessions_box.Items.Count);
+				DateTime start = new DateTime(2008, 12, 24, 22, 10, 0);
+				Assert.AreEqual(start.ToLongDateString() + " - " + start.ToShortTimeString(), form.filter_sessions_box.Items[0]);
+			}
+			finally
+			{
+				Runner.Close(form);
+			}
+		}
+	}
+}
