@@ -455,10 +455,10 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
           
-          // Buckets are half-open, [s, s + w), and a new bucket starts only while s < e. With Low
-          // 0, High 10 and step 5, the buckets start at 0 and 5. A value equal to High then falls
-          // into no bucket whenever High − Low is a multiple of the step.
-          while (s < e) {
+          // Buckets are half-open, [s, s + w), and a new bucket starts while s <= e. With Low 0,
+          // High 10 and step 5, the buckets start at 0, 5 and 10, so a value equal to High falls
+          // into the last bucket, and Low == High makes one bucket.
+          while (s <= e) {
             DateTime e2 = s.Add(w);
             // Each bucket scans every value, so the cost is values × buckets. Ten thousand values
             // over a thousand buckets means ten million comparisons.
@@ -514,7 +514,7 @@ namespace VelbeVel
 
           // Float steps add up rounding error. After many steps s can drift, so the last bucket
           // may start slightly off a multiple of w.
-          while (s < e) {
+          while (s <= e) {
             float e2 = s + w;
             foreach (Value v in this.values) {
               if (((float) v.Values[by_dim]) >= s && ((float) v.Values[by_dim]) < e2) {
@@ -561,8 +561,8 @@ namespace VelbeVel
           }
 
           // s + w can overflow int near int.MaxValue, making e2 negative and leaving that bucket
-          // empty.
-          while (s < e) {
+          // empty; with High at int.MaxValue, s itself overflows and the loop does not end.
+          while (s <= e) {
             int e2 = s + w;
             foreach (Value v in this.values) {
               if (((int) v.Values[by_dim]) >= s && ((int) v.Values[by_dim]) < e2) {
@@ -608,7 +608,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             long e2 = s + w;
             foreach (Value v in this.values) {
               if (((long) v.Values[by_dim]) >= s && ((long) v.Values[by_dim]) < e2) {
@@ -654,7 +654,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             TimeSpan e2 = s.Add(w);
             foreach (Value v in this.values) {
               if (((TimeSpan) v.Values[by_dim]) >= s && ((TimeSpan) v.Values[by_dim]) < e2) {
@@ -720,7 +720,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
           
-          while (s < e) {
+          while (s <= e) {
             DateTime e2 = s.Add(w);
             foreach (Value v in this.values) {
               if (((DateTime) v.Values[by_dim]) >= s && ((DateTime) v.Values[by_dim]) < e2) {
@@ -768,7 +768,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             float e2 = s + w;
             foreach (Value v in this.values) {
               if (((float) v.Values[by_dim]) >= s && ((float) v.Values[by_dim]) < e2) {
@@ -814,7 +814,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             int e2 = s + w;
             foreach (Value v in this.values) {
               if (((int) v.Values[by_dim]) >= s && ((int) v.Values[by_dim]) < e2) {
@@ -860,7 +860,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             long e2 = s + w;
             foreach (Value v in this.values) {
               if (((long) v.Values[by_dim]) >= s && ((long) v.Values[by_dim]) < e2) {
@@ -906,7 +906,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             TimeSpan e2 = s.Add(w);
             foreach (Value v in this.values) {
               if (((TimeSpan) v.Values[by_dim]) >= s && ((TimeSpan) v.Values[by_dim]) < e2) {
@@ -970,7 +970,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
           
-          while (s < e) {
+          while (s <= e) {
             DateTime e2 = s.Add(w);
             // Only Values whose key falls in the bucket are counted. Other dimensions are not
             // read, so their types do not matter here.
@@ -1014,7 +1014,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             float e2 = s + w;
             int count = 0;
             foreach (Value v in this.values) {
@@ -1052,7 +1052,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             int e2 = s + w;
             int count = 0;
             foreach (Value v in this.values) {
@@ -1090,7 +1090,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             long e2 = s + w;
             int count = 0;
             foreach (Value v in this.values) {
@@ -1128,7 +1128,7 @@ namespace VelbeVel
             this.averager[i] = new Averager();
           }
 
-          while (s < e) {
+          while (s <= e) {
             TimeSpan e2 = s.Add(w);
             int count = 0;
             foreach (Value v in this.values) {

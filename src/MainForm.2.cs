@@ -670,7 +670,7 @@ namespace VelbeVel
 		{
 			lc = new LineChart();
 			lc.Values = new ValueSets(2);
-			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-40, chart_box.Size.Height-40);
+			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-80, chart_box.Size.Height-40);
 			lc.ShowScaleDescriptions = true;
 			lc.ShowVerticalHelpLines = true;
 			lc.ShowHorizontalHelpLines = true;
@@ -729,7 +729,7 @@ namespace VelbeVel
 		{
 			lc = new LineChart();
 			lc.Values = new ValueSets(2);
-			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-40, chart_box.Size.Height-40);
+			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-80, chart_box.Size.Height-40);
 			lc.ShowScaleDescriptions = true;
 			lc.ShowVerticalHelpLines = true;
 			lc.ShowHorizontalHelpLines = true;
@@ -773,7 +773,7 @@ namespace VelbeVel
 		{
 			lc = new LineChart();
 			lc.Values = new ValueSets(2);
-			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-40, chart_box.Size.Height-40);
+			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-80, chart_box.Size.Height-40);
 			lc.ShowScaleDescriptions = true;
 			lc.ShowVerticalHelpLines = true;
 			lc.ShowHorizontalHelpLines = true;
@@ -813,7 +813,7 @@ namespace VelbeVel
 		
 		/// <summary>
 		/// Averages the BPM of songs per day of their first playback. This assumes Playbacks[0] is
-		/// the earliest. The chart region is narrower here than in the other charts.
+		/// the earliest. The chart region leaves more room below than in the other charts.
 		/// </summary>
 		private void ShowGraph_SongFirstPlaybackDate_SongBpm()
 		{
@@ -859,7 +859,7 @@ namespace VelbeVel
 		{
 			lc = new LineChart();
 			lc.Values = new ValueSets(2);
-			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-40, chart_box.Size.Height-40);
+			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-80, chart_box.Size.Height-40);
 			lc.ShowScaleDescriptions = true;
 			lc.ShowVerticalHelpLines = true;
 			lc.ShowHorizontalHelpLines = true;
@@ -903,7 +903,7 @@ namespace VelbeVel
 		{
 			lc = new LineChart();
 			lc.Values = new ValueSets(2);
-			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-40, chart_box.Size.Height-40);
+			lc.ChartRegion = new Rectangle(60, 20, chart_box.Size.Width-80, chart_box.Size.Height-40);
 			lc.ShowScaleDescriptions = true;
 			lc.ShowVerticalHelpLines = true;
 			lc.ShowHorizontalHelpLines = true;
@@ -942,10 +942,19 @@ namespace VelbeVel
 		
 		private void ShowGraph()
 		{
+			switch (comboBox1.SelectedIndex)
+			{
+				case 0: ShowGraph_SessionWeekDay_SessionLength(); break;
+				case 1: ShowGraph_SongPlaybackStartTimes_SongBpm2(); break;
+				case 2: ShowGraph_SongPlaybackStartTimes_SongBpm(); break;
+				case 3: ShowGraph_SongFirstPlaybackDate_SongBpm(); break;
+				case 4: ShowGraph_SongBpm_SongCount(); break;
+				case 5: ShowGraph_SessionDate_SessionLength(); break;
+			}
 		}
 		private void button16_Click(object sender, System.EventArgs e)
 		{
-			
+			ShowGraph();
 		}
 		
 		private void chart_box_SizeChanged(object sender, System.EventArgs e)

@@ -1690,6 +1690,13 @@ namespace VelbeVel
 			// 
 			this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBox1.FormattingEnabled = true;
+			this.comboBox1.Items.AddRange(new object[] {
+            "Session weekday / Session length",
+            "Song Playback Time of day / Song Num",
+            "Song Playback StartTime / Song Bpm",
+            "Song First Playback Date / Song Bpm",
+            "Song Bpm / Song Count",
+            "Session date / Session length"});
 			this.comboBox1.Location = new System.Drawing.Point(48, 6);
 			this.comboBox1.Name = "comboBox1";
 			this.comboBox1.Size = new System.Drawing.Size(350, 21);

@@ -72,8 +72,20 @@ namespace VelbeVel.Tests
 			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
 
+		/// <summary>
+		/// Shows the page that holds the control, as a user does before using it.
+		/// </summary>
+		public static void ShowPage(MainForm form, Control control)
+		{
+			while (!(control is TabPage))
+				control = control.Parent;
+			Field<TabControl>(form, "tabControl1").SelectedTab = (TabPage)control;
+			Pump(50);
+		}
+
 		public static void Click(MainForm form, string button)
 		{
+			ShowPage(form, Field<Button>(form, button));
 			Field<Button>(form, button).PerformClick();
 			Wait(form);
 		}
@@ -115,6 +127,38 @@ namespace VelbeVel.Tests
 			data.SetFileDropList(files);
 			DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
 			typeof(Control).GetMethod(what, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { e });
+		}
+
+		/// <summary>
+		/// Drags an item out of a list as a user does; the drag ends with Escape, sent to the display
+		/// by xdotool, since nothing else ends it under Xvfb.
+		/// </summary>
+		public static void DragOut(ListView list, ListViewItem item)
+		{
+			System.Diagnostics.Process.Start("xdotool", "sleep 0.5 key Escape");
+			typeof(ListView).GetMethod("OnItemDrag", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new ItemDragEventArgs(MouseButtons.Left, item) });
+		}
+
+		/// <summary>
+		/// Cancels the next modal dialog, such as the folder browser, once it shows.
+		/// </summary>
+		public static void CancelNextDialog()
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form open in Application.OpenForms)
+				{
+					if (open.Modal)
+					{
+						timer.Stop();
+						open.DialogResult = DialogResult.Cancel;
+						return;
+					}
+				}
+			};
+			timer.Start();
 		}
 
 		public static ListViewItem Find(ListView list, string text)
