@@ -805,10 +805,9 @@ namespace VelbeVel
                             // in the normal case. For example, 22:40 minus 22:36 gives 4 minutes.
                             TimeSpan time_diff = pi_temp.StartTime - hour;
 
-                            // TimeSpan.Minutes is only the minutes component (0 to 59), not the
-                            // total. A gap of exactly 1 hour and 0 minutes is therefore left at
-                            // zero play time.
-                            if (time_diff.Minutes < 120 && time_diff.Minutes > 0)
+                            // Only gaps of more than zero and less than two hours count as play
+                            // time.
+                            if (time_diff.TotalMinutes < 120 && time_diff.TotalMinutes > 0)
                             {
                                 pi.MinPlayTime = time_diff;
                             }
@@ -1239,6 +1238,7 @@ namespace VelbeVel
         public void ClearSongs()
         {
             songs.Clear();
+            sessions.Clear();
 
             history_songs = 0;
             history_unique_songs = 0;
@@ -1456,9 +1456,9 @@ namespace VelbeVel
 
             List<Song> song_results = new List<Song>();
 
-            // When the path filter and use-filters-on-calc are both on, filtering is skipped and
-            // the path search may use every song.
-            if (!form1.filter_calc_path_box.Checked || !form1.use_filters_on_calc_box.Checked)
+            // A path calculation skips the filters, and may use every song, unless
+            // use-filters-on-calc is on.
+            if (!form1.filter_calc_path_box.Checked || form1.use_filters_on_calc_box.Checked)
             {
                 foreach (Song song in songs)
                 {
@@ -1744,6 +1744,8 @@ namespace VelbeVel
             PathFinding.NodeList l;
 
             bool done_path = false;
+            // Set by a path calculation, and shown instead of the result count at the end.
+            string path_status = null;
 
             if (form1.filter_calc_path_box.Checked)
             {
@@ -1869,18 +1871,19 @@ namespace VelbeVel
                 if (w.WalkTree())
                 {
                     List<PathFinding.Node> path = l.GetPath();
+                    path_status = "Found Path(" + path.Count + " Step(s))";
                     if (form1.InvokeRequired)
                     {
                         form1.Invoke(
                             new MethodInvoker(() =>
                             {
-                                form1.status_label.Text = "Found Path(" + path.Count + " Step(s))";
+                                form1.status_label.Text = path_status;
                             })
                         );
                     }
                     else
                     {
-                        form1.status_label.Text = "Found Path(" + path.Count + " Step(s))";
+                        form1.status_label.Text = path_status;
                     }
 
                     // The results become the path songs in the order GetPath returns them.
@@ -1894,22 +1897,21 @@ namespace VelbeVel
                 }
                 else
                 {
+                    path_status = "Found no Path ;-(";
                     if (form1.InvokeRequired)
                     {
                         form1.Invoke(
                             new MethodInvoker(() =>
                             {
-                                form1.status_label.Text = "Found no Path ;-(";
+                                form1.status_label.Text = path_status;
 
                             })
                         );
                     }
                     else
                     {
-                        form1.status_label.Text = "Found no Path ;-(";
+                        form1.status_label.Text = path_status;
                     }
-
-                    done_path = true;
                 }
             }
 
@@ -2012,7 +2014,7 @@ namespace VelbeVel
                 form1.Invoke(
                     new MethodInvoker(() =>
                     {
-                        form1.status_label.Text = "Found " + songs_added + " Result(s)";
+                        form1.status_label.Text = path_status ?? "Found " + songs_added + " Result(s)";
 
                         form1.listview_results.Items.AddRange(li_coll);
                         form1.status_progress.Value = 100;
@@ -2023,7 +2025,7 @@ namespace VelbeVel
             }
             else
             {
-                form1.status_label.Text = "Found " + songs_added + " Result(s)";
+                form1.status_label.Text = path_status ?? "Found " + songs_added + " Result(s)";
                 // One AddRange redraws once. Adding items one by one repaints the list for each
                 // item.
                 form1.listview_results.Items.AddRange(li_coll);

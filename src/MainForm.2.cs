@@ -166,8 +166,8 @@ namespace VelbeVel
 
 		/// <summary>
 		/// Puts the song last taken out by auto remove back into the bookmarks, red when it has no
-		/// location and green when it has one. Clearing the field afterwards makes a second click
-		/// do nothing.
+		/// location and green when it has one, and into the drag box in bookmark mode. Clearing the
+		/// field afterwards makes a second click do nothing.
 		/// </summary>
 		private void button6_Click(object sender, System.EventArgs e)
 		{
@@ -179,6 +179,7 @@ namespace VelbeVel
 			   else item.BackColor = Color.LightGreen;
 			   item.Tag = auto_removed_song;
 			   listview_bookmarks.Items.Add(item);
+			   PushBookmarkSong(auto_removed_song);
 			   auto_removed_song = null;
 		   }
 
@@ -370,7 +371,7 @@ namespace VelbeVel
 		      	PushBookmarkSong(song);
 		      }
 		   }
-		   else drag_box_form.UpdateSelectionList(selection_history);
+		   drag_box_form.UpdateSelectionList(selection_history);
 
 		   config.ShowBookmarksInDragBox = show_bookmarks_in_dragbox_box.Checked;
 		}
@@ -389,8 +390,7 @@ namespace VelbeVel
 
 		/// <summary>
 		/// Adds a library folder, but not during a scan or load, so the list is not changed while
-		/// it is being read. Cancelling the dialog leaves SelectedPath empty, and then nothing is
-		/// added.
+		/// it is being read. Only a folder chosen with OK is added.
 		/// </summary>
 		private void button15_Click(object sender, System.EventArgs e)
 		{
@@ -398,9 +398,7 @@ namespace VelbeVel
 			
 			folder_browser_dialog.Description = "";
 			folder_browser_dialog.ShowNewFolderButton = false;
-		   folder_browser_dialog.ShowDialog();
-		     
-		      if (folder_browser_dialog.SelectedPath != "") 
+		   if (folder_browser_dialog.ShowDialog() == DialogResult.OK && folder_browser_dialog.SelectedPath != "") 
 		      {
 					listview_library_directories.Items.Add(new ListViewItem(folder_browser_dialog.SelectedPath));
 		      	config.LibraryDirectories.Add(folder_browser_dialog.SelectedPath);
@@ -454,9 +452,7 @@ namespace VelbeVel
 			
 			folder_browser_dialog.Description = "";
 			folder_browser_dialog.ShowNewFolderButton = false;
-		   folder_browser_dialog.ShowDialog();
-		     
-		      if (folder_browser_dialog.SelectedPath != "") 
+		   if (folder_browser_dialog.ShowDialog() == DialogResult.OK && folder_browser_dialog.SelectedPath != "") 
 		      {
 					vdj_home_directory_text_box.Text = folder_browser_dialog.SelectedPath;
 		      	config.VdjHome = folder_browser_dialog.SelectedPath;

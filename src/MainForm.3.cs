@@ -1046,6 +1046,7 @@ namespace VelbeVel
                         if (e.Cancelled || e.Error != null)
                         {
                             status_label.Text = "Submission failed";
+                            already_submitted = false;
                             submit_wc.Dispose();
                             submit_wc = null;
                             return;
@@ -1077,6 +1078,7 @@ namespace VelbeVel
                 if (e.Cancelled || e.Error != null)
                 {
                     status_label.Text = "Submission failed";
+                    already_submitted = false;
                     submit_wc.Dispose();
                     submit_wc = null;
                     return;

@@ -108,13 +108,13 @@ namespace VelbeVel
         /// <summary>
         /// Bookmark mode keeps the list in the opposite order, with new songs appended at the end.
         /// Once the maximum is reached the oldest entry, at index 0, is removed. The duplicate
-        /// check still compares against index 0, which here is the oldest entry.
+        /// check compares against the newest entry, at the end.
         /// </summary>
         void PushBookmarkSong(Buddy.Song song)
         {
             if (show_bookmarks_in_dragbox_box.Checked == true)
             {
-                if (selection_history.Count > 0 && song == selection_history[0])
+                if (selection_history.Count > 0 && song == selection_history[selection_history.Count - 1])
                     return;
 
                 if (selection_history.Count >= selection_history_maximum)
@@ -749,9 +749,12 @@ namespace VelbeVel
                 Configuration temp = (Configuration)Xml.FromXml(text, typeof(Configuration));
 
                 // The loaded configuration replaces the default one, and buddy is told about it so
-                // both share the same settings object.
-                config = temp;
-                buddy.UpdateConfig(config);
+                // both share the same settings object. A file that fails to parse gives null.
+                if (temp != null)
+                {
+                    config = temp;
+                    buddy.UpdateConfig(config);
+                }
             }
             catch (FileNotFoundException except)
             {

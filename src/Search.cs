@@ -127,12 +127,11 @@ namespace VelbeVel
 				}
 				else
 				{
-					// A lone child is evaluated without its Operator, and Compare applies a
-					// leading Not.
+					// A lone child, such as the only item in brackets, applies its own Not.
 					if (tree_item.SubItems.Count == 1)
 					{
 						bool ret = CompareTree(t, tree_item.SubItems[0]);
-						return ret;
+						return tree_item.SubItems[0].Operator == SearchTree.SearchTreeOperators.Not ? !ret : ret;
 					}
 				}
 			}
@@ -148,12 +147,7 @@ namespace VelbeVel
 				if (tree.Root.SubItems.Count == 0)
 					return false;
 
-				// "!(x)" compiles to one bracket child, which goes through the single-child path
-				// and loses its Not, so the negation is applied here.
-				if (tree.Root.SubItems[0].Operator == SearchTree.SearchTreeOperators.Not)
-					return !CompareTree(haystack, tree.Root);
-				else
-					return CompareTree(haystack, tree.Root);
+				return CompareTree(haystack, tree.Root);
 			}
 			else
 				return false;

@@ -49,7 +49,7 @@ namespace VelbeVel
 			stream.Flush();
 			stream.Close();
 			byte[] bytes = memory_stream.ToArray();
-			ret = BytesReader.GetStringFromBytes(bytes, 0, bytes.Length);
+			ret = System.Text.Encoding.UTF8.GetString(bytes);
 			
 			return ret;
 		}
