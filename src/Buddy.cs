@@ -744,7 +744,7 @@ namespace VelbeVel
                         // Entries from before midnight belong to the day before the header date.
                         // Only hours and minutes are added back, so seconds are dropped. For
                         // example, with a header on day 10, a 23:15 entry becomes day 9 at 23:15.
-                        DateTime past_midnight = new DateTime(session.Date.Ticks);
+                        DateTime past_midnight = session.Date.Date;
                         past_midnight = past_midnight.AddDays(-1);
                         past_midnight = past_midnight.AddHours(hour.Hour);
                         past_midnight = past_midnight.AddMinutes(hour.Minute);
@@ -755,9 +755,9 @@ namespace VelbeVel
                     // the header date plus that hour and minute.
                     if (last_song == null)
                     {
-                        // the session end will be the start + the value
+                        // the session ends on the header's day at the time of this first line
 
-                        session.EndTime = new DateTime(session.Date.Ticks);
+                        session.EndTime = session.Date.Date;
                         session.EndTime = session.EndTime.AddHours(hour.Hour);
                         session.EndTime = session.EndTime.AddMinutes(hour.Minute);
                     }
@@ -1233,7 +1233,7 @@ namespace VelbeVel
         }
 
         /// <summary>
-        /// Clears the songs and resets every counter. Sessions and combos are not cleared here.
+        /// Clears the songs and sessions and resets every counter. Combos are not cleared here.
         /// </summary>
         public void ClearSongs()
         {
@@ -1866,8 +1866,8 @@ namespace VelbeVel
                     form1.status_label.Text = "Calculating Path";
                 }
 
-                // Both outcomes set done_path. When no path is found, song_results still holds the
-                // allowed set, and those songs are listed with numbers.
+                // Only a found path sets done_path. When no path is found, song_results still holds
+                // the allowed set, and those songs are listed without numbers.
                 if (w.WalkTree())
                 {
                     List<PathFinding.Node> path = l.GetPath();
@@ -2597,11 +2597,12 @@ namespace VelbeVel
 
         /// <summary>
         /// Counts playbacks without a SongIn as intros and playbacks without a SongOut as outros.
-        /// The work runs only when called off the UI thread; on the UI thread nothing happens.
+        /// The work runs on the form's thread through Invoke, from any thread once the form has
+        /// its handle (under Mono, InvokeRequired can still be false on the loading thread then).
         /// </summary>
         public void UpdateIntroOutrosView( MainForm form1)
         {
-            if (form1.InvokeRequired)
+            if (form1.IsHandleCreated)
             {
                 form1.Invoke(
                     new MethodInvoker(() =>
@@ -2758,6 +2759,7 @@ namespace VelbeVel
 
                     i = new ListViewItem.ListViewSubItem(li, c.UsageCounter.ToString());
                     li.SubItems.Add(i);
+                    li.Tag = c.SongA;
                     if (form1.InvokeRequired)
                     {
                         form1.Invoke(

@@ -582,7 +582,7 @@ namespace VelbeVel
 			this.combo_points_iterations_box.Size = new System.Drawing.Size(40, 20);
 			this.combo_points_iterations_box.TabIndex = 18;
 			this.combo_points_iterations_box.Value = new decimal(new int[] {
-            1,
+            2,
             0,
             0,
             0});

@@ -25,9 +25,9 @@ namespace VelbeVel.Tests
 		public const string Database =
 			"<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<VirtualDJ_Database Version=\"5\">\r\n" +
 			" <Song FileName=\"C:\\Music\\Song A.mp3\"><Infos SongLength=\"264600\" /><BPM Bpm=\"22050\" /></Song>\r\n" +
-			" <Song FileName=\"C:\\Music\\Song B.mp3\"><Infos SongLength=\"220500\" /><BPM Bpm=\"21168\" /></Song>\r\n" +
+			" <Song FileName=\"C:\\Music\\Song B.mp3\"><Infos SongLength=\"220500\" /><BPM Bpm=\"21167\" /></Song>\r\n" +
 			" <Song FileName=\"C:\\Music\\Song C.mp3\"><Infos SongLength=\"308700\" /><BPM Bpm=\"20671\" /></Song>\r\n" +
-			" <Song FileName=\"C:\\Music\\Song F.mp3\"><Infos SongLength=\"176400\" /><BPM Bpm=\"20354\" /></Song>\r\n" +
+			" <Song FileName=\"C:\\Music\\Song F.mp3\"><Infos SongLength=\"176400\" /><BPM Bpm=\"27852\" /></Song>\r\n" +
 			"</VirtualDJ_Database>\r\n";
 
 		/// <summary>
@@ -140,9 +140,19 @@ namespace VelbeVel.Tests
 		}
 
 		/// <summary>
-		/// Cancels the next modal dialog, such as the folder browser, once it shows.
+		/// Answers the next modal dialog, such as the folder browser, once it shows.
 		/// </summary>
 		public static void CancelNextDialog()
+		{
+			AnswerNextDialog(DialogResult.Cancel);
+		}
+
+		public static void AcceptNextDialog()
+		{
+			AnswerNextDialog(DialogResult.OK);
+		}
+
+		static void AnswerNextDialog(DialogResult answer)
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 200;
@@ -153,7 +163,7 @@ namespace VelbeVel.Tests
 					if (open.Modal)
 					{
 						timer.Stop();
-						open.DialogResult = DialogResult.Cancel;
+						open.DialogResult = answer;
 						return;
 					}
 				}
