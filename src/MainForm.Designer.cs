@@ -167,6 +167,7 @@ namespace VelbeVel
 			this.email_box = new System.Windows.Forms.TextBox();
 			this.label29 = new System.Windows.Forms.Label();
 			this.topic_box = new System.Windows.Forms.TextBox();
+			this.label25 = new System.Windows.Forms.Label();
 			this.message_box = new System.Windows.Forms.RichTextBox();
 			this.groupBox8 = new System.Windows.Forms.GroupBox();
 			this.submission_type_other_box = new System.Windows.Forms.RadioButton();
@@ -1717,6 +1718,7 @@ namespace VelbeVel
 			this.chart_box.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 						| System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
+			this.chart_box.BackColor = System.Drawing.Color.Black;
 			this.chart_box.Location = new System.Drawing.Point(6, 34);
 			this.chart_box.Name = "chart_box";
 			this.chart_box.Size = new System.Drawing.Size(988, 630);
@@ -1733,6 +1735,7 @@ namespace VelbeVel
 			this.groupBox7.Controls.Add(this.button13);
 			this.groupBox7.Controls.Add(this.groupBox8);
 			this.groupBox7.Controls.Add(this.message_box);
+			this.groupBox7.Controls.Add(this.label25);
 			this.groupBox7.Controls.Add(this.topic_box);
 			this.groupBox7.Controls.Add(this.label29);
 			this.groupBox7.Controls.Add(this.email_box);
@@ -1777,11 +1780,19 @@ namespace VelbeVel
 			this.topic_box.TabIndex = 3;
 			this.topic_box.TextChanged += new System.EventHandler(this.topic_box_TextChanged);
 			// 
+			// label25
+			// 
+			this.label25.AutoSize = true;
+			this.label25.Location = new System.Drawing.Point(8, 76);
+			this.label25.Name = "label25";
+			this.label25.Size = new System.Drawing.Size(53, 13);
+			this.label25.Text = "Message:";
+			// 
 			// message_box
 			// 
-			this.message_box.Location = new System.Drawing.Point(8, 74);
+			this.message_box.Location = new System.Drawing.Point(80, 74);
 			this.message_box.Name = "message_box";
-			this.message_box.Size = new System.Drawing.Size(472, 200);
+			this.message_box.Size = new System.Drawing.Size(400, 200);
 			this.message_box.TabIndex = 4;
 			this.message_box.TextChanged += new System.EventHandler(this.message_box_TextChanged);
 			// 
