@@ -12,6 +12,9 @@ if [ ! -f "$dir/cert.pem" ]; then
 	openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=feedback-host.example" \
 		-addext "subjectAltName=DNS:feedback-host.example" -keyout "$dir/key.pem" -out "$dir/cert.pem" 2>/dev/null
 fi
+# Twice: where a certificate of the same name was trusted before, the first run only takes the
+# old one out of Mono's store, and the second puts the new one in.
+cert-sync --user "$dir/cert.pem" >/dev/null
 cert-sync --user "$dir/cert.pem" >/dev/null
 if [ -f "$dir/server.pid" ] && kill -0 "$(cat "$dir/server.pid")" 2>/dev/null; then
 	exit 0
