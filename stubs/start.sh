@@ -16,13 +16,11 @@ fi
 # old one out of Mono's store, and the second puts the new one in.
 cert-sync --user "$dir/cert.pem" >/dev/null
 cert-sync --user "$dir/cert.pem" >/dev/null
-if [ -f "$dir/server.pid" ] && kill -0 "$(cat "$dir/server.pid")" 2>/dev/null; then
-	exit 0
-fi
+listening() { (exec 3<>/dev/tcp/127.0.0.1/443) 2>/dev/null; }
+listening && exit 0
 nohup python3 "$here/feedback_server.py" "$dir/store" "$dir/cert.pem" "$dir/key.pem" > "$dir/server.log" 2>&1 &
-echo $! > "$dir/server.pid"
 for i in $(seq 50); do
-	(exec 3<>/dev/tcp/127.0.0.1/443) 2>/dev/null && exit 0
+	listening && exit 0
 	sleep 0.1
 done
 echo "feedback stand-in did not start; see $dir/server.log" >&2
