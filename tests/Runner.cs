@@ -180,6 +180,24 @@ namespace VelbeVel.Tests
 		}
 	}
 
+	[SetUpFixture]
+	public class Display
+	{
+		/// <summary>
+		/// xvfb-run can start the tests before Xvfb listens, and Windows Forms cannot open a display
+		/// later in the same process, so the tests wait for the display's socket first.
+		/// </summary>
+		[OneTimeSetUp]
+		public void WaitForDisplay()
+		{
+			string display = Environment.GetEnvironmentVariable("DISPLAY") ?? "";
+			string socket = "/tmp/.X11-unix/X" + display.TrimStart(':').Split('.')[0];
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (!File.Exists(socket) && DateTime.Now < end)
+				Thread.Sleep(100);
+		}
+	}
+
 	[TestFixture, Apartment(ApartmentState.STA)]
 	public class StartTest
 	{
