@@ -2597,12 +2597,11 @@ namespace VelbeVel
 
         /// <summary>
         /// Counts playbacks without a SongIn as intros and playbacks without a SongOut as outros.
-        /// The work runs on the form's thread through Invoke, from any thread once the form has
-        /// its handle (under Mono, InvokeRequired can still be false on the loading thread then).
+        /// The work runs only when called off the UI thread; on the UI thread nothing happens.
         /// </summary>
         public void UpdateIntroOutrosView( MainForm form1)
         {
-            if (form1.IsHandleCreated)
+            if (form1.InvokeRequired)
             {
                 form1.Invoke(
                     new MethodInvoker(() =>

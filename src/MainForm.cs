@@ -969,8 +969,10 @@ namespace VelbeVel
             // check it and back off until the worker clears it at the end of loading.
             loading = true;
 
+            // Started once the form has finished showing: under Mono the form only reports
+            // InvokeRequired to other threads after Load has returned.
             this.loading_thread.Priority = ThreadPriority.BelowNormal;
-            this.loading_thread.Start();
+            this.BeginInvoke(new MethodInvoker(this.loading_thread.Start));
         }
     }
 }

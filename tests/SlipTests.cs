@@ -197,10 +197,20 @@ namespace VelbeVel.Tests
 				Runner.Field<TextBox>(form, "email_box").Text = "dj@example.org";
 				Runner.Field<TextBox>(form, "topic_box").Text = "Charts";
 				Runner.Field<RichTextBox>(form, "message_box").Text = "More charts please.";
-				Runner.ShowPage(form, Runner.Field<Button>(form, "button13"));
-				Runner.Field<Button>(form, "button13").PerformClick();
-				Runner.Field<WebClient>(form, "submit_wc").CancelAsync();
-				Runner.Pump(500);
+				// Through a proxy where nothing listens, the send fails.
+				IWebProxy proxy = WebRequest.DefaultWebProxy;
+				WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+				try
+				{
+					Runner.Click(form, "button13");
+					DateTime end = DateTime.Now.AddSeconds(20);
+					while (form.status_label.Text == "Submitting Message." && DateTime.Now < end)
+						Runner.Pump(50);
+				}
+				finally
+				{
+					WebRequest.DefaultWebProxy = proxy;
+				}
 				Assert.AreEqual("Submission failed", form.status_label.Text);
 
 				Runner.Field<Button>(form, "button13").PerformClick();
