@@ -18,13 +18,6 @@ namespace VelbeVel.Tests
 			get { return Path.Combine(Environment.GetEnvironmentVariable("VELBEVEL_STUB_DIR") ?? "/tmp/velbevel-stub", "store"); }
 		}
 
-		static void WaitFor(Func<bool> done)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!done() && DateTime.Now < end)
-				Runner.Pump(50);
-		}
-
 		static int Submissions()
 		{
 			string folder = Path.Combine(Store, "submissions");
@@ -39,7 +32,7 @@ namespace VelbeVel.Tests
 			try
 			{
 				Label status = Runner.Field<Label>(form, "submit_status_label");
-				WaitFor(() => status.Text != "Status: unknown");
+				Runner.WaitFor(() => status.Text != "Status: unknown");
 				Assert.AreEqual("Status: Submission is possible", status.Text);
 			}
 			finally
@@ -62,7 +55,7 @@ namespace VelbeVel.Tests
 				Runner.Field<RadioButton>(form, "submit_type_suggestion_box").Checked = true;
 				int before = Submissions();
 				Runner.Click(form, "button13");
-				WaitFor(() => form.status_label.Text != "Submitting Message.");
+				Runner.WaitFor(() => form.status_label.Text != "Submitting Message.");
 				Assert.AreEqual("Submission completed", form.status_label.Text);
 				Assert.AreEqual(before + 1, Submissions());
 				string kept = null;
@@ -104,7 +97,7 @@ namespace VelbeVel.Tests
 
 				Runner.Field<TextBox>(form, "upload_password_box").Text = "secret";
 				Runner.Click(form, "button17");
-				WaitFor(() => form.status_label.Text != "Uploading to Online Storage.");
+				Runner.WaitFor(() => form.status_label.Text != "Uploading to Online Storage.");
 				Assert.AreEqual("Upload completed", form.status_label.Text);
 				Assert.AreEqual(File.ReadAllText(Path.Combine(Runner.Home, "history.txt")), File.ReadAllText(Path.Combine(folder, "history.txt")));
 				Assert.AreEqual(1, Directory.GetFiles(folder).Length);

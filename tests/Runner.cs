@@ -101,6 +101,16 @@ namespace VelbeVel.Tests
 		}
 
 		/// <summary>
+		/// Pumps messages until done says so, 20 seconds at the most.
+		/// </summary>
+		public static void WaitFor(Func<bool> done)
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (!done() && DateTime.Now < end)
+				Pump(50);
+		}
+
+		/// <summary>
 		/// Pumps messages until none of the form's worker threads is busy.
 		/// </summary>
 		public static void Wait(MainForm form)
@@ -116,17 +126,16 @@ namespace VelbeVel.Tests
 		}
 
 		/// <summary>
-		/// Raises a control's DragDrop, or DragEnter, with a file drop list, as a drop from the
-		/// file manager does.
+		/// Raises a control's DragDrop with a file drop list, as a drop from the file manager does.
 		/// </summary>
-		public static void Drop(Control target, string file, string what = "OnDragDrop")
+		public static void Drop(Control target, string file)
 		{
 			DataObject data = new DataObject();
 			System.Collections.Specialized.StringCollection files = new System.Collections.Specialized.StringCollection();
 			files.Add(file);
 			data.SetFileDropList(files);
 			DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
-			typeof(Control).GetMethod(what, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { e });
+			typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { e });
 		}
 
 		/// <summary>

@@ -203,9 +203,7 @@ namespace VelbeVel.Tests
 				try
 				{
 					Runner.Click(form, "button13");
-					DateTime end = DateTime.Now.AddSeconds(20);
-					while (form.status_label.Text == "Submitting Message." && DateTime.Now < end)
-						Runner.Pump(50);
+					Runner.WaitFor(() => form.status_label.Text != "Submitting Message.");
 				}
 				finally
 				{
