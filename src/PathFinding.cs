@@ -30,9 +30,9 @@ namespace VelbeVel
 
 			public static bool Compare(Node n, Node n2)
 			{
-				// Uses reference equality on object, so boxed value-type tags never match unless
-				// they are the same instance.
-				if (n.Tag == n2.Tag)
+				// Tags are compared by Equals, so boxed value-type tags match by value and other
+				// tags, such as songs, by reference.
+				if (object.Equals(n.Tag, n2.Tag))
 					return true;
 				return false;
 			}

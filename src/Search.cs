@@ -422,11 +422,15 @@ namespace VelbeVel
 						else
 						{
 							// An operator with no word before it is accepted only at the start or
-							// right after a bracket, as in "!(a)". "a+-b" is rejected.
+							// right after a bracket, as in "!(a)". "a+-b" is rejected, and as on
+							// the other failure paths the half-built tree is discarded.
 							if (start)
 								start = false;
 							else
+							{
+								tree = null;
 								return false;
+							}
 						}
 
 						next_op = SearchTree.SearchTreeOperators.And;
@@ -449,7 +453,10 @@ namespace VelbeVel
 							if (start)
 								start = false;
 							else
+							{
+								tree = null;
 								return false;
+							}
 						}
 
 						next_op = SearchTree.SearchTreeOperators.Not;
@@ -472,7 +479,10 @@ namespace VelbeVel
 							if (start)
 								start = false;
 							else
+							{
+								tree = null;
 								return false;
+							}
 						}
 
 						next_op = SearchTree.SearchTreeOperators.Or;
@@ -495,7 +505,10 @@ namespace VelbeVel
 							if (start)
 								start = false;
 							else
+							{
+								tree = null;
 								return false;
+							}
 						}
 
 						next_op = SearchTree.SearchTreeOperators.Xor;

@@ -55,8 +55,9 @@ namespace VelbeVel
 		}
 
 		/// <summary>
-		/// Decodes decimal references like "&amp;#65;" first, then named entities. "&amp;amp;" is
-		/// replaced last, so "&amp;amp;lt;" ends as "&amp;lt;", not "&lt;".
+		/// Decodes the control character references of ToXmlString first, then decimal references
+		/// like "&amp;#65;", then named entities. "&amp;amp;" is replaced last, so "&amp;amp;lt;"
+		/// ends as "&amp;lt;", not "&lt;".
 		/// </summary>
 		public static string FromXmlString(string org)
 		{
@@ -65,45 +66,9 @@ namespace VelbeVel
 
 			string ret = new string(org.ToCharArray());
 
-			int n = ret.IndexOf("&#");
-			while (n != -1)
-			{
-				int i = ret.IndexOf(";", n);
-				if (i != -1)
-				{
-					string num = ret.Substring(n + 2, i - (n + 2));
-					int number = 0;
-					try
-					{
-						// A body that is not decimal, such as "1f" or an empty one, fails here and
-						// is left in place. The search resumes after it.
-						number = int.Parse(num);
-					}
-					catch (Exception e)
-					{
-						Console.WriteLine("error parsing number(" + e.Message + "): " + num);
-						n = ret.IndexOf("&#", n + 2);
-						continue;
-					}
-					ret = ret.Remove(n, i + 1 - n);
-					// Numbers outside 0..65535 make Convert.ToChar throw, and that is not caught
-					// here.
-					char c = Convert.ToChar(number);
-					ret = ret.Insert(n, c.ToString());
-				}
-				else
-					ret = ret.Remove(n, 2);
-				n = ret.IndexOf("&#");
-			}
-
-			ret = ret.Replace("&lt;", "<");
-			ret = ret.Replace("&gt;", ">");
-			ret = ret.Replace("&quot;", "\"");
-			ret = ret.Replace("&apos;", "'");
-			ret = ret.Replace("&amp;", "&");
-
 			// Turns back the "&#hex;" form that ToXmlString writes for control characters, such as
-			// "&#1b;".
+			// "&#1b;", first: "&#10;" is 0x10 there, not a decimal 10. Escaped text such as
+			// "&amp;#1b;" still holds "&amp;" here, so it is not taken for one.
 			for (int i = 0; i < 32; i++)
 			{
 				char c = Convert.ToChar(i);
@@ -118,6 +83,43 @@ namespace VelbeVel
 					}
 				}
 			}
+
+			int n = ret.IndexOf("&#");
+			while (n != -1)
+			{
+				int i = ret.IndexOf(";", n);
+				if (i != -1)
+				{
+					string num = ret.Substring(n + 2, i - (n + 2));
+					int number = 0;
+					char c;
+					try
+					{
+						// A body that is not decimal, such as "1f" or an empty one, or a number
+						// outside 0..65535, fails here and is left in place. The search resumes
+						// after it.
+						number = int.Parse(num);
+						c = Convert.ToChar(number);
+					}
+					catch (Exception e)
+					{
+						Console.WriteLine("error parsing number(" + e.Message + "): " + num);
+						n = ret.IndexOf("&#", n + 2);
+						continue;
+					}
+					ret = ret.Remove(n, i + 1 - n);
+					ret = ret.Insert(n, c.ToString());
+				}
+				else
+					ret = ret.Remove(n, 2);
+				n = ret.IndexOf("&#");
+			}
+
+			ret = ret.Replace("&lt;", "<");
+			ret = ret.Replace("&gt;", ">");
+			ret = ret.Replace("&quot;", "\"");
+			ret = ret.Replace("&apos;", "'");
+			ret = ret.Replace("&amp;", "&");
 
 			return ret;
 		}

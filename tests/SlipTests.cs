@@ -35,6 +35,39 @@ namespace VelbeVel.Tests
 		}
 
 		[Test]
+		public void XmlTextKeepsControlCharactersAndWhatItCannotRead()
+		{
+			string text = "a\u0010b\u001bc & <d>";
+			Assert.AreEqual(text, Xml.FromXmlString(Xml.ToXmlString(text)));
+			Assert.AreEqual("A x&#70000;y&#-5;", Xml.FromXmlString("&#65; x&#70000;y&#-5;"));
+		}
+
+		[Test]
+		public void PathFindingMatchesTagsByValue()
+		{
+			PathFinding.NodeList list = new PathFinding.NodeList();
+			list.StartNode = new PathFinding.Node();
+			list.StartNode.Tag = 1;
+			list.GoalNode = new PathFinding.Node();
+			list.GoalNode.Tag = 3;
+			// 1 leads to 2 and 2 to 3, each time as a new node with a newly boxed tag.
+			list.GetNeighboursReply += delegate (PathFinding.Node node)
+			{
+				System.Collections.Generic.List<PathFinding.Node> next = new System.Collections.Generic.List<PathFinding.Node>();
+				if ((int)node.Tag < 3)
+				{
+					next.Add(new PathFinding.Node());
+					next[0].Tag = (int)node.Tag + 1;
+				}
+				return next;
+			};
+			PathFinding.DepthFirstSearchWalker walker = new PathFinding.DepthFirstSearchWalker();
+			walker.SearchTree = list;
+			Assert.IsTrue(walker.WalkTree());
+			CollectionAssert.AreEqual(new object[] { 1, 2, 3 }, list.GetPath().ConvertAll(node => node.Tag));
+		}
+
+		[Test]
 		public void PlayTimeCountsWholeGapsUpToTwoHours()
 		{
 			Runner.WriteSetup("VirtualDJ History - 2009/02/01 19:00\r\n------------------------------\r\n" +
