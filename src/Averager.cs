@@ -177,9 +177,13 @@ namespace VelbeVel {
 			}
 		}
 
+		/// <summary>
+		/// Switching this on computes at once any change that the getters have not computed yet,
+		/// since they no longer compute while it is on.
+		/// </summary>
 		public bool Immediate {
 			get { return immediate; }
-			set { immediate = value; }
+			set { immediate = value; if (immediate && !calced) CalcAverage(); }
 		}
 
 		/// <summary>
@@ -281,9 +285,12 @@ namespace VelbeVel {
 			}
 			float local_average = (float)local_sum / Values.Count;
 			float local_average_deviation = 0f;
-			// With a single value there is no step, and the average step stays 0.
+			// With a single value there is no step, and the average, low and high steps are 0.
 			if (Values.Count > 1) {
 				local_average_deviation = (float)average_difference / (Values.Count - 1);
+			} else {
+				local_low_deviation = 0f;
+				local_high_deviation = 0f;
 			}
 
 			average_deviation = local_average_deviation;
@@ -346,6 +353,9 @@ namespace VelbeVel {
 			float local_average_deviation = 0f;
 			if (Values.Count > 1) {
 				local_average_deviation = (float)average_difference / (Values.Count - 1);
+			} else {
+				local_low_deviation = 0f;
+				local_high_deviation = 0f;
 			}
 
 			average_deviation = (long)local_average_deviation;
@@ -374,15 +384,15 @@ namespace VelbeVel {
 				calced = true;
 				return;
 			}
-			float local_sum = 0;
+			long local_sum = 0;
 			float average_difference = 0;
 			float local_high_deviation = float.MinValue;
 			float local_low_deviation = float.MaxValue;
 			float local_high = float.MinValue;
 			float local_low = float.MaxValue;
 			for (int i = 0; i < Values.Count; ++i) {
-				// The sum runs in float, so an int total past int range does not wrap here; the
-				// final cast back to int decides the result.
+				// The sum runs in long, so an int total past int range neither wraps nor loses
+				// precision here; the final cast back to int decides the result.
 				local_sum += (int)Values[i];
 				if (i < Values.Count - 1) {
 					int difference = (int)Values[i + 1] - (int)Values[i];
@@ -409,6 +419,9 @@ namespace VelbeVel {
 			float local_average_deviation = 0f;
 			if (Values.Count > 1) {
 				local_average_deviation = (float)average_difference / (Values.Count - 1);
+			} else {
+				local_low_deviation = 0f;
+				local_high_deviation = 0f;
 			}
 
 			average_deviation = (int)local_average_deviation;
@@ -456,7 +469,9 @@ namespace VelbeVel {
 					overflow_count++;
 				}
 				if (i < Values.Count - 1) {
-					UInt64 difference = (UInt64)(((DateTime)Values[i + 1]).Ticks - ((DateTime)Values[i]).Ticks);
+					// A step is returned as a DateTime, which cannot be negative, so a falling
+					// step counts by its size.
+					UInt64 difference = (UInt64)Math.Abs(((DateTime)Values[i + 1]).Ticks - ((DateTime)Values[i]).Ticks);
 					average_difference += difference;
 					if (difference > local_high_deviation) {
 						local_high_deviation = difference;
@@ -476,9 +491,10 @@ namespace VelbeVel {
 					low_index = i;
 				}
 			}
-			// A sum of ticks at or beyond the largest DateTime is reported as DateTime.MaxValue.
+			// A sum of ticks at or beyond the largest DateTime, or one that wrapped, is reported as
+			// DateTime.MaxValue.
 			UInt64 some_components = local_sum_ticks;
-			if (some_components < (UInt64)DateTime.MaxValue.Ticks) {
+			if (overflow_count == 0 && some_components < (UInt64)DateTime.MaxValue.Ticks) {
 				local_sum = new DateTime((long)local_sum_ticks);
 			} else {
 				local_sum = DateTime.MaxValue;
@@ -553,9 +569,11 @@ namespace VelbeVel {
 			TimeSpan local_average = TimeSpan.Zero;
 			TimeSpan local_high = TimeSpan.MinValue;
 			TimeSpan local_low = TimeSpan.MaxValue;
-			UInt64 average_difference = 0;
-			UInt64 local_high_deviation = 0;
-			UInt64 local_low_deviation = UInt64.MaxValue;
+			// Steps are signed, as a TimeSpan can be: a shorter span after a longer one is a
+			// negative step.
+			Int64 average_difference = 0;
+			Int64 local_high_deviation = Int64.MinValue;
+			Int64 local_low_deviation = Int64.MaxValue;
 			UInt64 local_sum_ticks = 0;
 			UInt64 overflow_count = 0;
 			for (int i = 0; i < Values.Count; ++i) {
@@ -566,7 +584,7 @@ namespace VelbeVel {
 					overflow_count++;
 				}
 				if (i < Values.Count - 1) {
-					UInt64 difference = (UInt64)(((TimeSpan)Values[i + 1]).Ticks - ((TimeSpan)Values[i]).Ticks);
+					Int64 difference = ((TimeSpan)Values[i + 1]).Ticks - ((TimeSpan)Values[i]).Ticks;
 					average_difference += difference;
 					if (difference > local_high_deviation) {
 						local_high_deviation = difference;
@@ -598,8 +616,10 @@ namespace VelbeVel {
 			if (Values.Count > 1) {
 				average_difference /= (uint)(Values.Count - 1);
 			} else {
-				// With a single value the average step is zero.
+				// With a single value the average, low and high steps are zero.
 				average_difference = 0;
+				local_low_deviation = 0;
+				local_high_deviation = 0;
 			}
 			TimeSpan local_average_deviation = new TimeSpan((long)average_difference);
 			average_deviation = new TimeSpan(local_average_deviation.Days, local_average_deviation.Hours, local_average_deviation.Minutes, local_average_deviation.Seconds);
@@ -646,10 +666,10 @@ namespace VelbeVel {
 			}
 			// Clearing this makes the next getter read recompute when Immediate is off.
 			calced = false;
-			// The oldest value is dropped before the new one is added, so with MaxValues 4 the
-			// list never grows past 4 through this call. One value is removed per call, so
-			// lowering MaxValues later only shrinks the list one step per addition.
-			if(max_values > 0 && Values.Count >= max_values) {
+			// The oldest values are dropped before the new one is added, so with MaxValues 4 the
+			// list never grows past 4 through this call, and a lowered MaxValues takes effect at
+			// the next addition.
+			while(max_values > 0 && Values.Count >= max_values) {
 				Values.RemoveAt(0);
 			}
 			Values.Add(value);

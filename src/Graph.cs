@@ -985,8 +985,8 @@ namespace VelbeVel
                 // Every non-key dimension gets the same count, boxed as an int.
                 val.Values[i] = count;
                 this.averager[i].AddValue(count);
-                // On the DateTime path the non-key dimensions are declared int, so later reads
-                // cast the counts correctly.
+                // The non-key dimensions are declared int, so later reads cast the counts
+                // correctly.
                 SetDimensionType(i, typeof(int));
               } else {
                 val.Values[i] = s;
@@ -1026,6 +1026,7 @@ namespace VelbeVel
               if (i != by_dim) {
                 val.Values[i] = count;
                 this.averager[i].AddValue(count);
+                SetDimensionType(i, typeof(int));
               } else {
                 val.Values[i] = s;
                 this.averager[i].AddValue(s);
@@ -1064,6 +1065,7 @@ namespace VelbeVel
               if (i != by_dim) {
                 val.Values[i] = count;
                 this.averager[i].AddValue(count);
+                SetDimensionType(i, typeof(int));
               } else {
                 val.Values[i] = s;
                 this.averager[i].AddValue(s);
@@ -1102,6 +1104,7 @@ namespace VelbeVel
               if (i != by_dim) {
                 val.Values[i] = count;
                 this.averager[i].AddValue(count);
+                SetDimensionType(i, typeof(int));
               } else {
                 val.Values[i] = s;
                 this.averager[i].AddValue(s);
@@ -1140,6 +1143,7 @@ namespace VelbeVel
               if (i != by_dim) {
                 val.Values[i] = count;
                 this.averager[i].AddValue(count);
+                SetDimensionType(i, typeof(int));
               } else {
                 val.Values[i] = s;
                 this.averager[i].AddValue(s);
@@ -1634,7 +1638,8 @@ namespace VelbeVel
         Graphics g = Graphics.FromImage(bmp);
         g.SmoothingMode = SmoothingMode.HighQuality;
         
-        g.FillRectangle(new SolidBrush(Color.FromArgb(0, 0, 0, 0)),
+        Brush brush_clear = new SolidBrush(Color.FromArgb(0, 0, 0, 0));
+        g.FillRectangle(brush_clear,
                         new Rectangle(new Point(0, 0), this.size));
         
         Rectangle r = new Rectangle(0, 0, this.size.Width, this.size.Height);
@@ -1650,15 +1655,19 @@ namespace VelbeVel
         Font font_small = new Font( "Arial", 10, FontStyle.Regular );
         // The x-axis label is centred under the region and sits 2 pixels above the image's bottom
         // edge.
-        SizeF strSize = g.MeasureString(this.values.DimensionDescriptions[0],font_small);
-        g.DrawString(this.values.DimensionDescriptions[0], font_small, brush_white, r.Left + (r.Width - strSize.Width) / 2.0f, this.size.Height - strSize.Height - 2);
-        strSize = g.MeasureString(this.values.DimensionDescriptions[1],font_small);
+        // A one-dimensional set plots its Values by index along the x axis and its only dimension
+        // up the y axis, so the x axis has no description there.
+        int y_dim = this.values.Dimensions - 1;
+        string x_description = y_dim == 1 ? this.values.DimensionDescriptions[0] : "";
+        SizeF strSize = g.MeasureString(x_description,font_small);
+        g.DrawString(x_description, font_small, brush_white, r.Left + (r.Width - strSize.Width) / 2.0f, this.size.Height - strSize.Height - 2);
+        strSize = g.MeasureString(this.values.DimensionDescriptions[y_dim],font_small);
         g.ResetTransform();
         // The origin is moved to the left edge, then rotated -90 degrees, so the y label reads
         // bottom to top, centred on the region's height.
         g.TranslateTransform(2, r.Bottom - (r.Height - strSize.Width) / 2.0f);
         g.RotateTransform(-90);
-        g.DrawString(this.values.DimensionDescriptions[1], font_small, brush_white, 0, 0);
+        g.DrawString(this.values.DimensionDescriptions[y_dim], font_small, brush_white, 0, 0);
         // The transform is reset so the axes and data below use plain pixel coordinates.
         g.ResetTransform();
         
@@ -1688,7 +1697,7 @@ namespace VelbeVel
             g.DrawLine(pen2, new Point((int) pos, r.Top - (int) line_width * 2),
                        new Point((int) pos, r.Bottom + (int) line_width * 2));
             // show values for scales ....
-            string str = GetValueFromCoord(0, (int) pos, GetScaleFactor(0, r.Width)).ToString();
+            string str = GetValueFromCoord(0, (int) pos, GetScaleFactor(0)).ToString();
             // Labels longer than six characters are cut to five, so "12345678" shows as "12345".
             if (str.Length > 6) {
               str = str.Substring(0, 5);
@@ -1707,7 +1716,7 @@ namespace VelbeVel
                        new Point(r.Left + (int) line_width * 2, (int) pos2));
             g.DrawLine(pen2, new Point(r.Left - (int) line_width * 2, (int) pos2),
                        new Point(r.Right - (int) line_width * 2, (int) pos2));
-            string str = GetValueFromCoord(1, (int) pos2, GetScaleFactor(1, r.Height)).ToString();
+            string str = GetValueFromCoord(1, (int) pos2, GetScaleFactor(1)).ToString();
             if (str.Length > 6) {
               str = str.Substring(0, 5);
             }
@@ -1849,6 +1858,15 @@ namespace VelbeVel
         // The fill is drawn last, so it covers the line and the blended points drawn before it.
         g.FillPolygon(brush_fill, points);
         
+        // The drawing objects hold GDI handles, so they are released once the image is drawn.
+        brush_fill.Dispose();
+        pen2a.Dispose();
+        pen2.Dispose();
+        pen.Dispose();
+        font_small.Dispose();
+        brush_white.Dispose();
+        brush_clear.Dispose();
+        g.Dispose();
         return bmp;
       }
       
@@ -1898,15 +1916,24 @@ namespace VelbeVel
           r = this.chart_region;
         }
         
+        // Dimension 0 is the x axis and dimension 1 the y axis. A one-dimensional set plots its
+        // Values by index along the x axis and its only dimension up the y axis.
+        int axis = dimension;
+        if (this.values.Dimensions == 1) {
+          if (axis == 0) {
+            return (int) ((coord - r.Left) / scale_factor);
+          }
+          dimension = 0;
+        }
         float floor = this.GetFloor(dimension);
         
         if (this.values.Types[dimension] == typeof(DateTime)) {
           float val = 0f;
-          // Dimension 0 is measured from the left edge and dimension 1 upward from the bottom. Any
-          // other dimension leaves val at 0 and returns the floor type's zero-based value.
-          if (dimension == 0) {
+          // The x axis is measured from the left edge and the y axis upward from the bottom. Any
+          // other axis leaves val at 0 and returns the floor type's zero-based value.
+          if (axis == 0) {
             val = (coord - r.Left) / scale_factor + floor;
-          } else if (dimension == 1) {
+          } else if (axis == 1) {
             val = (r.Bottom - coord) / scale_factor + floor;
           }
           // This reverses GetCoord. The tick count is rebuilt from a float, so times shown on the
@@ -1915,34 +1942,34 @@ namespace VelbeVel
           return dt;
         } else if (this.values.Types[dimension] == typeof(float)) {
           float val = 0f;
-          if (dimension == 0) {
+          if (axis == 0) {
             val = (coord - r.Left) / scale_factor + floor;
-          } else if (dimension == 1) {
+          } else if (axis == 1) {
             val = (r.Bottom - coord) / scale_factor + floor;
           }
           return (float) val;
         } else if (this.values.Types[dimension] == typeof(int)) {
           float val = 0f;
-          if (dimension == 0) {
+          if (axis == 0) {
             val = (coord - r.Left) / scale_factor + floor;
-          } else if (dimension == 1) {
+          } else if (axis == 1) {
             val = (r.Bottom - coord) / scale_factor + floor;
           }
           // The cast truncates, so a tick between two integers shows the lower one.
           return (int) val;
         } else if (this.values.Types[dimension] == typeof(long)) {
           float val = 0f;
-          if (dimension == 0) {
+          if (axis == 0) {
             val = (coord - r.Left) / scale_factor + floor;
-          } else if (dimension == 1) {
+          } else if (axis == 1) {
             val = (r.Bottom - coord) / scale_factor + floor;
           }
           return (long) val;
         } else if (this.values.Types[dimension] == typeof(TimeSpan)) {
           float val = 0f;
-          if (dimension == 0) {
+          if (axis == 0) {
             val = (coord - r.Left) / scale_factor + floor;
-          } else if (dimension == 1) {
+          } else if (axis == 1) {
             val = (r.Bottom - coord) / scale_factor + floor;
           }
           TimeSpan ts = new TimeSpan((long) val);
@@ -2089,8 +2116,8 @@ namespace VelbeVel
       private float GetDistance(int dimension) {
         if (this.values.Types[dimension] == typeof(DateTime)) {
           float dist = ((DateTime) this.values.HighValue(dimension)).Ticks - ((DateTime) this.values.LowValue(dimension)).Ticks;
-          // For DateTime and TimeSpan above dimension 0, the range is always the High ticks, which
-          // matches a floor of 0 only when the low is not positive.
+          // Above dimension 0 the floor is lowered to 0 unless the low is negative, and the range
+          // then runs from 0 to High, as for the number types. DateTime ticks are never negative.
           if (dimension > 0) {
             dist = ((DateTime) this.values.HighValue(dimension)).Ticks;
           }
@@ -2119,7 +2146,7 @@ namespace VelbeVel
           return dist;
         } else if (this.values.Types[dimension] == typeof(TimeSpan)) {
           float dist = ((TimeSpan) this.values.HighValue(dimension)).Ticks - ((TimeSpan) this.values.LowValue(dimension)).Ticks;
-          if (dimension > 0) {
+          if (((TimeSpan) this.values.LowValue(dimension)).Ticks >= 0 && dimension > 0) {
             dist = ((TimeSpan) this.values.HighValue(dimension)).Ticks;
           }
           return dist;
