@@ -879,11 +879,11 @@ namespace VelbeVel
                 form1.status_label.Text = "Parsing VirtualDJ Database";
             }
 
-            ReadFromXml(filecontents);
+            // A file that fails to parse is not counted as found, though the songs read before the
+            // failure stay.
+            db_found = ReadFromXml(filecontents);
 
             vdj_songs = songs.Count;
-
-            db_found = true;
         }
 
         /// <summary>
@@ -2349,6 +2349,7 @@ namespace VelbeVel
             else
             {
                 form1.status_label.Text = "Updating Song Details";
+                form1.song_filename_textbox.Text = song.Filename;
 
                 form1.listview_ins.Items.Clear();
                 form1.listview_outs.Items.Clear();
@@ -2833,10 +2834,13 @@ namespace VelbeVel
                         if (form1.persistent_locations_store_mp3s_existance_check_box.Checked)
                         {
                             // With the check on, a path that no longer exists clears the location
-                            // again.
+                            // again, and only one that exists counts as located.
                             if (!File.Exists(location))
                             {
                                 song.Location = "";
+                            }
+                            else
+                            {
                                 located_mp3s++;
                             }
                         }

@@ -188,7 +188,7 @@ namespace VelbeVel
 		/// <summary>
 		/// Lists everything that is not a combo of the selected song: the filter is checked only
 		/// while the thread runs. Nothing starts while loading, scanning or another update is
-		/// running.
+		/// running. The thread changes the controls through Invoke, on the thread that owns them.
 		/// </summary>
 		private void button7_Click(object sender, System.EventArgs e)
 		{
@@ -196,12 +196,14 @@ namespace VelbeVel
 		   {
 				updating_results_thread = new Thread(delegate ()
 				 {
-				 	filter_not_a_combo_of_selected_song_box.Checked = true;
-				 	// The sorter is dropped before the results are filled so the view keeps the
-				 	// order the update writes.
-				 	listview_results.ListViewItemSorter = null;
+				 	this.Invoke((MethodInvoker)delegate () {
+				 		filter_not_a_combo_of_selected_song_box.Checked = true;
+				 		// The sorter is dropped before the results are filled so the view keeps
+				 		// the order the update writes.
+				 		listview_results.ListViewItemSorter = null;
+				 	});
 				 	buddy.UpdateResultsView(this);
-				 	filter_not_a_combo_of_selected_song_box.Checked = false;
+				 	this.Invoke((MethodInvoker)delegate () { filter_not_a_combo_of_selected_song_box.Checked = false; });
 				 	updating_results = false;
 				 });
 				 
@@ -471,16 +473,17 @@ namespace VelbeVel
 		   
 		   if (loading == true) loading_thread.Abort();
 
+		   // The home folder is read from its text box here, on the thread that owns the box.
+		   string vdj_home = vdj_home_directory_text_box.Text;
 		   loading_thread = new Thread(delegate ()
 		   {
-			// delegate does not make use of passed paramaters, it just reads from the text fields of the form	
 		   buddy.ClearSongs();
 		     
 		   if (config.ReadVdjHistory == true) 
 		   {
 				// The file names are joined to the home directory with a backslash, so the path in
 				// the text box should not end in one.
-				buddy.ReadVDJHistory(vdj_home_directory_text_box.Text + "\\history.txt", this);
+				buddy.ReadVDJHistory(vdj_home + "\\history.txt", this);
 				buddy.UpdateIntroOutrosView(this);
 			}
 			
@@ -492,7 +495,7 @@ namespace VelbeVel
 			
 			if (config.ReadVdjDatabase == true)
 			{
-				 buddy.ReadVDJDatabase(vdj_home_directory_text_box.Text +"\\VirtualDJ Database.xml", this);
+				 buddy.ReadVDJDatabase(vdj_home +"\\VirtualDJ Database.xml", this);
 			}
 			
 			buddy.UpdateLibraryInfo(this);

@@ -370,13 +370,17 @@ namespace VelbeVel
                             // The path filter is switched on just for this run of
                             // UpdateResultsView and switched off again afterwards, so the button
                             // computes path results without changing the user's normal filter
-                            // setting.
-                            this.filter_calc_path_box.Checked = true;
-                            // The sorter is removed first, so inserted rows are not re-sorted one
-                            // by one during the rebuild.
-                            this.listview_results.ListViewItemSorter = null;
+                            // setting. The controls are changed through Invoke, on the thread that
+                            // owns them.
+                            this.Invoke((MethodInvoker)delegate()
+                            {
+                                this.filter_calc_path_box.Checked = true;
+                                // The sorter is removed first, so inserted rows are not re-sorted
+                                // one by one during the rebuild.
+                                this.listview_results.ListViewItemSorter = null;
+                            });
                             this.buddy.UpdateResultsView(this);
-                            this.filter_calc_path_box.Checked = false;
+                            this.Invoke((MethodInvoker)delegate() { this.filter_calc_path_box.Checked = false; });
                             // The flag is cleared only after the whole update, so the button stays
                             // blocked until the thread finishes.
                             updating_results = false;
@@ -839,6 +843,7 @@ namespace VelbeVel
                 }
                 submit_check_wc.Dispose();
                 submit_check_wc = null;
+                return;
             }
             else
             {
@@ -865,6 +870,8 @@ namespace VelbeVel
                     {
                         submit_status_label.Text = "Status: Unattainable";
                     }
+                    submit_check_wc.Dispose();
+                    submit_check_wc = null;
                     return;
                 }
                 if (this.InvokeRequired)
@@ -1097,7 +1104,9 @@ namespace VelbeVel
                     }
                 }
             }
-            submit_wc.Dispose();
+            // A failed send already released the client inside the invoked branch.
+            if (submit_wc != null)
+                submit_wc.Dispose();
             submit_wc = null;
 
         }
@@ -1207,6 +1216,8 @@ namespace VelbeVel
                 {
                     this.online_storage_status_label.Text = "Status: Unattainable";
                     Console.WriteLine("online storage check failed: " + ex.Message);
+                    online_storage_check_wc.Dispose();
+                    online_storage_check_wc = null;
                     return;
                 }
                 // The reply is "upload|download", with each part "online" or "offline"; for
@@ -1283,8 +1294,10 @@ namespace VelbeVel
                 catch (System.Exception ex)
                 {
                     // A read failure stops the upload before anything is sent; no partial upload
-                    // happens.
+                    // happens, and the client is released.
                     status_label.Text = "Can't read history file.Upload aborted";
+                    upload_wc.Dispose();
+                    upload_wc = null;
                     return;
                 }
             }
@@ -1297,6 +1310,8 @@ namespace VelbeVel
                 catch (System.Exception ex)
                 {
                     status_label.Text = "Can't read database file.Upload aborted";
+                    upload_wc.Dispose();
+                    upload_wc = null;
                     return;
                 }
             }

@@ -391,6 +391,8 @@ namespace VelbeVel
             }
             files.Add(song_string);
             dataObj.SetFileDropList(files);
+            // A drop on the bin from anywhere else before this drag does not count for it.
+            dropped_to_bin = false;
             this.DoDragDrop(dataObj, DragDropEffects.Copy);
 
             // DoDragDrop blocks until the drop ends, so this check sees whether the song was
@@ -448,12 +450,13 @@ namespace VelbeVel
         }
 
         /// <summary>
-        /// A double click re-runs the detail lookup only when the selected row is the song most
-        /// recently pushed to the history. That makes the clicked in or out track the new focus.
+        /// A double click re-runs the detail lookup for the selected row, also while the drag box
+        /// shows bookmarks and selections are not recorded. That makes the clicked in or out track
+        /// the new focus.
         /// </summary>
         private void listview_ins_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            Buddy.Song song_chosen = GetLastSelectedSong();
+            Buddy.Song song_chosen = listview_ins.SelectedItems.Count > 0 ? (Buddy.Song)listview_ins.SelectedItems[0].Tag : null;
             if (song_chosen != null)
             {
                 if (listview_ins.SelectedItems.Count > 0 && song_chosen == (Buddy.Song)(listview_ins.SelectedItems[0].Tag))
@@ -466,7 +469,7 @@ namespace VelbeVel
 
         private void listview_outs_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            Buddy.Song song_chosen = GetLastSelectedSong();
+            Buddy.Song song_chosen = listview_outs.SelectedItems.Count > 0 ? (Buddy.Song)listview_outs.SelectedItems[0].Tag : null;
             if (song_chosen != null)
             {
                 if (listview_outs.SelectedItems.Count > 0 && song_chosen == (Buddy.Song)(listview_outs.SelectedItems[0].Tag))
@@ -629,6 +632,7 @@ namespace VelbeVel
                 updating_session_view = false;
             });
 
+            updating_session_view = true;
             updating_session_view_thread.Priority = ThreadPriority.BelowNormal;
             updating_session_view_thread.Start();
         }
@@ -657,6 +661,9 @@ namespace VelbeVel
                 updating_song_details = false;
             });
 
+            // The flag is set before Start too, so a second song chosen before this thread runs
+            // still aborts it.
+            updating_song_details = true;
             updating_song_details_thread.Priority = ThreadPriority.BelowNormal;
             updating_song_details_thread.Start();
         }

@@ -90,6 +90,23 @@ namespace VelbeVel.Tests
 			Wait(form);
 		}
 
+		/// <summary>
+		/// Clicks as Click does, with a worker thread's use of a control reported as .NET reports
+		/// it under a debugger, by an exception that ends the worker.
+		/// </summary>
+		public static void ClickCheckingThreads(MainForm form, string button)
+		{
+			Control.CheckForIllegalCrossThreadCalls = true;
+			try
+			{
+				Click(form, button);
+			}
+			finally
+			{
+				Control.CheckForIllegalCrossThreadCalls = false;
+			}
+		}
+
 		public static void Pump(int milliseconds)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -146,6 +163,23 @@ namespace VelbeVel.Tests
 		{
 			System.Diagnostics.Process.Start("xdotool", "sleep 0.5 key Escape");
 			typeof(ListView).GetMethod("OnItemDrag", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new ItemDragEventArgs(MouseButtons.Left, item) });
+		}
+
+		/// <summary>
+		/// Drags an item out of a list as DragOut does, and drops the file on the target while the
+		/// drag runs. Mono's drag loop runs no timers, so the drop is raised from another
+		/// thread.
+		/// </summary>
+		public static void DragOutTo(ListView list, ListViewItem item, Control target, string file)
+		{
+			// A drag started right after another one ends at once.
+			Pump(500);
+			new Thread(delegate ()
+			{
+				Thread.Sleep(200);
+				Drop(target, file);
+			}).Start();
+			DragOut(list, item);
 		}
 
 		/// <summary>

@@ -212,6 +212,15 @@ namespace VelbeVel.Tests
 			Runner.Wait(form);
 			Assert.AreEqual("Song B.mp3", form.song_filename_textbox.Text);
 			CollectionAssert.AreEqual(new[] { "Song C.mp3" }, Texts(form.listview_outs));
+
+			// While the drag box shows bookmarks no selection is recorded; a double click follows
+			// the row all the same.
+			Runner.Field<CheckBox>(form, "show_bookmarks_in_dragbox_box").Checked = true;
+			Select(form.listview_ins, "Song A.mp3");
+			Raise(form.listview_ins, typeof(Control), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+			Runner.Wait(form);
+			Assert.AreEqual("Song A.mp3", form.song_filename_textbox.Text);
+			CollectionAssert.AreEqual(new[] { "Song B.mp3" }, Texts(form.listview_outs));
 		}
 
 		[Test]
@@ -234,7 +243,7 @@ namespace VelbeVel.Tests
 			Assert.AreEqual("Song C.mp3", form.song_filename_textbox.Text);
 
 			Select(form.listview_results, "Song B.mp3");
-			Runner.Click(form, "button7");
+			Runner.ClickCheckingThreads(form, "button7");
 			CollectionAssert.AreEquivalent(new[] { "Song A.mp3", "Song C.mp3", "Song E.mp3" }, Texts(form.listview_results));
 			Assert.IsFalse(form.filter_not_a_combo_of_selected_song_box.Checked);
 
@@ -275,7 +284,7 @@ namespace VelbeVel.Tests
 			Runner.Drop(form.path_start_box, Music + "Song A.mp3");
 			Runner.Drop(form.path_goal_box, Music + "Song E.mp3");
 			Assert.AreEqual("Song A.mp3", form.path_start_box.Text);
-			Runner.Click(form, "button12");
+			Runner.ClickCheckingThreads(form, "button12");
 			Assert.AreEqual("Found Path(3 Step(s))", form.status_label.Text);
 			CollectionAssert.AreEqual(new[] { "(001)Song A.mp3", "(002)Song B.mp3", "(003)Song E.mp3" }, Texts(form.listview_results));
 			Assert.IsFalse(form.filter_calc_path_box.Checked);
@@ -297,11 +306,11 @@ namespace VelbeVel.Tests
 			Assert.AreEqual(Color.LightGreen, form.listview_bookmarks.Items[0].BackColor);
 			Assert.AreEqual(Color.LightCoral, form.listview_bookmarks.Items[1].BackColor);
 
-			// Without auto remove a drag keeps the bookmark; dropped on the bin it goes.
+			// Without auto remove a drag keeps the bookmark; dropped on the bin during the drag it
+			// goes.
 			Runner.DragOut(form.listview_bookmarks, form.listview_bookmarks.Items[0]);
 			Assert.AreEqual(3, form.listview_bookmarks.Items.Count);
-			Runner.Drop(Runner.Field<Button>(form, "button5"), located);
-			Runner.DragOut(form.listview_bookmarks, form.listview_bookmarks.Items[0]);
+			Runner.DragOutTo(form.listview_bookmarks, form.listview_bookmarks.Items[0], Runner.Field<Button>(form, "button5"), located);
 			CollectionAssert.AreEqual(new[] { "Song B.mp3", "Song C.mp3" }, Texts(form.listview_bookmarks));
 
 			form.auto_remove_box.Checked = true;
