@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the maker's feedback and online storage server (feedback-host.example).
 
-Not the real server: a small replacement written from what VelbeVel sends (src/MainForm.3.cs),
+Not the real server: a small replacement written from what VelbeVel sends (src/MainForm.Feedback.cs),
 so that feedback and uploads can be tried and tested on this machine. It answers the form POSTs
 of /velbevel/submit.php and /velbevel/storage.php, keeps every submission and every upload in a
 folder of its own, and serves http and https on 127.0.0.1.
