@@ -648,8 +648,8 @@ namespace VelbeVel
 			this.listview_results.TabIndex = 23;
 			this.listview_results.UseCompatibleStateImageBehavior = false;
 			this.listview_results.View = System.Windows.Forms.View.Details;
-			this.listview_results.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listView1_ColumnClick);
-			this.listview_results.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.listView1_ItemDrag);
+			this.listview_results.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listview_results_ColumnClick);
+			this.listview_results.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.listview_results_ItemDrag);
 			this.listview_results.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.listview_results_ItemSelectionChanged);
 			// 
 			// columnHeader1
@@ -858,8 +858,8 @@ namespace VelbeVel
 			this.path_start_box.ReadOnly = true;
 			this.path_start_box.Size = new System.Drawing.Size(230, 20);
 			this.path_start_box.TabIndex = 36;
-			this.path_start_box.DragDrop += new System.Windows.Forms.DragEventHandler(this.textBox1_DragDrop);
-			this.path_start_box.DragEnter += new System.Windows.Forms.DragEventHandler(this.textBox1_DragEnter);
+			this.path_start_box.DragDrop += new System.Windows.Forms.DragEventHandler(this.path_start_box_DragDrop);
+			this.path_start_box.DragEnter += new System.Windows.Forms.DragEventHandler(this.path_start_box_DragEnter);
 			// 
 			// label13
 			// 
@@ -878,8 +878,8 @@ namespace VelbeVel
 			this.path_goal_box.ReadOnly = true;
 			this.path_goal_box.Size = new System.Drawing.Size(230, 20);
 			this.path_goal_box.TabIndex = 38;
-			this.path_goal_box.DragDrop += new System.Windows.Forms.DragEventHandler(this.textBox2_DragDrop);
-			this.path_goal_box.DragEnter += new System.Windows.Forms.DragEventHandler(this.textBox2_DragEnter);
+			this.path_goal_box.DragDrop += new System.Windows.Forms.DragEventHandler(this.path_goal_box_DragDrop);
+			this.path_goal_box.DragEnter += new System.Windows.Forms.DragEventHandler(this.path_goal_box_DragEnter);
 			// 
 			// button12
 			// 
@@ -889,7 +889,7 @@ namespace VelbeVel
 			this.button12.TabIndex = 39;
 			this.button12.Text = "Find path";
 			this.button12.UseVisualStyleBackColor = true;
-			this.button12.Click += new System.EventHandler(this.button12_Click_1);
+			this.button12.Click += new System.EventHandler(this.button12_Click);
 			// 
 			// use_filters_on_calc_box
 			// 
@@ -1034,7 +1034,7 @@ namespace VelbeVel
 			this.min_uses_of_combo_box.Name = "min_uses_of_combo_box";
 			this.min_uses_of_combo_box.Size = new System.Drawing.Size(60, 20);
 			this.min_uses_of_combo_box.TabIndex = 51;
-			this.min_uses_of_combo_box.ValueChanged += new System.EventHandler(this.minimum_uses_of_combo_box_ValueChanged);
+			this.min_uses_of_combo_box.ValueChanged += new System.EventHandler(this.min_uses_of_combo_box_ValueChanged);
 			// 
 			// listview_combos
 			// 
@@ -1216,7 +1216,7 @@ namespace VelbeVel
 			this.calc_combos_box.TabIndex = 5;
 			this.calc_combos_box.Text = "Calculate combos";
 			this.calc_combos_box.UseVisualStyleBackColor = true;
-			this.calc_combos_box.CheckedChanged += new System.EventHandler(this.calc_combos_CheckedChanged);
+			this.calc_combos_box.CheckedChanged += new System.EventHandler(this.calc_combos_box_CheckedChanged);
 			// 
 			// button8
 			// 
@@ -1292,7 +1292,7 @@ namespace VelbeVel
 			this.scan_library_for_mp3s_box.TabIndex = 3;
 			this.scan_library_for_mp3s_box.Text = "Scan the folders at start";
 			this.scan_library_for_mp3s_box.UseVisualStyleBackColor = true;
-			this.scan_library_for_mp3s_box.CheckedChanged += new System.EventHandler(this.scan_library_for_mp3s_CheckedChanged);
+			this.scan_library_for_mp3s_box.CheckedChanged += new System.EventHandler(this.scan_library_for_mp3s_box_CheckedChanged);
 			// 
 			// button10
 			// 
@@ -1323,7 +1323,7 @@ namespace VelbeVel
 			this.check_drives_box.TabIndex = 6;
 			this.check_drives_box.Text = "Check drives";
 			this.check_drives_box.UseVisualStyleBackColor = true;
-			this.check_drives_box.CheckedChanged += new System.EventHandler(this.check_harddisks_box_CheckedChanged);
+			this.check_drives_box.CheckedChanged += new System.EventHandler(this.check_drives_box_CheckedChanged);
 			// 
 			// drives_check_list_box
 			// 
@@ -2165,8 +2165,8 @@ namespace VelbeVel
 			this.Text = "VelbeVel";
 			this.Activated += new System.EventHandler(this.MainForm_Activated);
 			this.Deactivate += new System.EventHandler(this.MainForm_Deactivate);
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+			this.Load += new System.EventHandler(this.MainForm_Load);
 			this.tabControl1.ResumeLayout(false);
 			this.tabPage1.ResumeLayout(false);
 			this.tabPage1.PerformLayout();

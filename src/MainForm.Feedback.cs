@@ -348,7 +348,7 @@ namespace VelbeVel
         #endregion
 
         #region eventhandlers
-        private void minimum_uses_of_combo_box_ValueChanged(object sender, EventArgs e)
+        private void min_uses_of_combo_box_ValueChanged(object sender, EventArgs e)
         {
             // The decimal value is cast to int, which truncates it; the box is expected to hold
             // whole numbers.
@@ -357,7 +357,7 @@ namespace VelbeVel
         #endregion
 
         #region eventhandlers
-        private void button12_Click_1(object sender, EventArgs e)
+        private void button12_Click(object sender, EventArgs e)
         {
             // A new update is started only when no update, load or scan is running, so two threads
             // never rebuild the results list at once.
@@ -673,7 +673,7 @@ namespace VelbeVel
         #endregion
 
         #region eventhandlers
-        private void textBox2_DragDrop(object sender, DragEventArgs e)
+        private void path_goal_box_DragDrop(object sender, DragEventArgs e)
         {
             DataObject da = (DataObject)e.Data;
             if (da.ContainsFileDropList())
@@ -697,7 +697,7 @@ namespace VelbeVel
         #endregion
 
         #region eventhandlers
-        private void textBox1_DragDrop(object sender, DragEventArgs e)
+        private void path_start_box_DragDrop(object sender, DragEventArgs e)
         {
             DataObject da = (DataObject)e.Data;
             if (da.ContainsFileDropList())
@@ -719,7 +719,7 @@ namespace VelbeVel
         #endregion
 
         #region eventhandlers
-        private void textBox1_DragEnter(object sender, DragEventArgs e)
+        private void path_start_box_DragEnter(object sender, DragEventArgs e)
         {
             // While loading, the effect stays None, so Windows shows the no-drop cursor and the
             // DragDrop handler never fires.
@@ -737,7 +737,7 @@ namespace VelbeVel
         #endregion
 
         #region eventhandlers
-        private void textBox2_DragEnter(object sender, DragEventArgs e)
+        private void path_goal_box_DragEnter(object sender, DragEventArgs e)
         {
             if (!loading)
             {

@@ -514,11 +514,7 @@ namespace VelbeVel
 		   loading_thread.Start();
 		}
 				
-		private void button12_Click(object sender, System.EventArgs e)
-		{
-		}
-		
-		private void calc_combos_CheckedChanged(object sender, System.EventArgs e)
+		private void calc_combos_box_CheckedChanged(object sender, System.EventArgs e)
 		{
 			config.CalcCombos = calc_combos_box.Checked;
 		}
@@ -533,12 +529,12 @@ namespace VelbeVel
 			config.ReadVdjDatabase = read_database_box.Checked;
 		}
 		
-		private void check_harddisks_box_CheckedChanged(object sender, System.EventArgs e)
+		private void check_drives_box_CheckedChanged(object sender, System.EventArgs e)
 		{
 			config.CheckForDrives = check_drives_box.Checked;
 		}
 		
-		private void scan_library_for_mp3s_CheckedChanged(object sender, System.EventArgs e)
+		private void scan_library_for_mp3s_box_CheckedChanged(object sender, System.EventArgs e)
 		{
 			config.ScanLibraryForMp3s = scan_library_for_mp3s_box.Checked;
 		}

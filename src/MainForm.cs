@@ -209,7 +209,7 @@ namespace VelbeVel
             UpdateSessionView();
         }
 
-        private void listView1_ColumnClick(object sender, ColumnClickEventArgs e)
+        private void listview_results_ColumnClick(object sender, ColumnClickEventArgs e)
         {
             // Re-sorting is ignored while a background update is still filling this list.
             if (updating_results)
@@ -352,7 +352,7 @@ namespace VelbeVel
         /// Drags the file path into another application. When the song has no known location, the
         /// stored filename is used instead.
         /// </summary>
-        private void listView1_ItemDrag(object sender, ItemDragEventArgs e)
+        private void listview_results_ItemDrag(object sender, ItemDragEventArgs e)
         {
             DataObject dataObj = new DataObject();
             StringCollection files = new StringCollection();
@@ -673,7 +673,7 @@ namespace VelbeVel
             UpdateResultsView();
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Each running background thread is aborted before the form goes away so none of them
             // keeps touching the controls afterwards.
@@ -728,7 +728,7 @@ namespace VelbeVel
             notify_icon.Dispose();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             splash.StartPosition = FormStartPosition.Manual;
             splash.Location = this.Location;
