@@ -1848,7 +1848,7 @@ namespace VelbeVel
                 };
 
 
-                PathFinding.DepthFirstSearchWalker w = new PathFinding.DepthFirstSearchWalker();
+                PathFinding.BreadthFirstSearchWalker w = new PathFinding.BreadthFirstSearchWalker();
 
                 w.SearchTree = l;
                 if (form1.InvokeRequired)

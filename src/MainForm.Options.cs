@@ -720,7 +720,7 @@ namespace VelbeVel
 		/// Counts playbacks per half hour of the day. The date is fixed to 1/1/0001 so only the
 		/// time of day places a playback, whatever day it happened on.
 		/// </summary>
-		private void ShowGraph_SongPlaybackStartTimes_SongBpm2()
+		private void ShowGraph_SongPlaybackTimeOfDay_SongCount()
 		{
 			lc = new LineChart();
 			lc.Values = new ValueSets(2);
@@ -940,7 +940,7 @@ namespace VelbeVel
 			switch (comboBox1.SelectedIndex)
 			{
 				case 0: ShowGraph_SessionWeekDay_SessionLength(); break;
-				case 1: ShowGraph_SongPlaybackStartTimes_SongBpm2(); break;
+				case 1: ShowGraph_SongPlaybackTimeOfDay_SongCount(); break;
 				case 2: ShowGraph_SongPlaybackStartTimes_SongBpm(); break;
 				case 3: ShowGraph_SongFirstPlaybackDate_SongBpm(); break;
 				case 4: ShowGraph_SongBpm_SongCount(); break;

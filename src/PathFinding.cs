@@ -94,7 +94,7 @@ namespace VelbeVel
 
 		}
 
-		public class DepthFirstSearchWalker
+		public class BreadthFirstSearchWalker
 		{
 			NodeList search_tree = null;
 			public NodeList SearchTree
@@ -143,8 +143,8 @@ namespace VelbeVel
 				if (this.search_tree == null)
 					return false;
 
-				// Nodes are handled first in, first out, so the search runs breadth first in spite
-				// of the class name. It returns false when StartNode cannot reach the goal.
+				// Nodes are handled first in, first out, so the search runs breadth first. It
+				// returns false when StartNode cannot reach the goal.
 				Queue<Node> open_nodes = new Queue<Node>();
 				List<Node> closed_nodes = new List<Node>();
 				open_nodes.Enqueue(search_tree.StartNode);

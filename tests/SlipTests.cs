@@ -61,7 +61,7 @@ namespace VelbeVel.Tests
 				}
 				return next;
 			};
-			PathFinding.DepthFirstSearchWalker walker = new PathFinding.DepthFirstSearchWalker();
+			PathFinding.BreadthFirstSearchWalker walker = new PathFinding.BreadthFirstSearchWalker();
 			walker.SearchTree = list;
 			Assert.IsTrue(walker.WalkTree());
 			CollectionAssert.AreEqual(new object[] { 1, 2, 3 }, list.GetPath().ConvertAll(node => node.Tag));
