@@ -70,8 +70,7 @@ namespace VelbeVel
                     }
                     else
                     {
-                        System.TimeSpan t = new TimeSpan(length);
-                        return t;
+                        return new TimeSpan(length);
                     } 
                 }
             }
@@ -147,7 +146,7 @@ namespace VelbeVel
             public static int CalcBPM(int bpm, int sample_rate)
             {
                 float s_per_min = 60;
-                return (int)((float)sample_rate / (float)bpm * (float)s_per_min);
+                return (int)((float)sample_rate / (float)bpm * s_per_min);
             }
 
             /// <summary>
@@ -233,7 +232,6 @@ namespace VelbeVel
                     if (playbacks.Count > 0)
                     {
                         TimeSpan ret = new TimeSpan();
-                        ret = new TimeSpan();
                         foreach (PlaybackInformation pi in playbacks)
                         {
                             ret += pi.MinPlayTime;
@@ -421,15 +419,15 @@ namespace VelbeVel
             string ret = filename;
             if (filename.StartsWith("|"))
             {
-                string hextest = filename.Substring(1);
+                string hex = filename.Substring(1);
                 // Two hex digits make one byte, so the buffer is half the hex length. For example,
                 // 8 hex digits give 4 bytes, which are 2 UTF-16 characters.
-                byte[] bytes = new byte[hextest.Length / 2];
-                for (int i = 0; i < hextest.Length; i += 4)
+                byte[] bytes = new byte[hex.Length / 2];
+                for (int i = 0; i < hex.Length; i += 4)
                 {
-                    string firstbyte = hextest.Substring(i, 2);
+                    string firstbyte = hex.Substring(i, 2);
                     byte firstbyteval = byte.Parse(firstbyte, System.Globalization.NumberStyles.AllowHexSpecifier);
-                    string secondbyte = hextest.Substring(i + 2, 2);
+                    string secondbyte = hex.Substring(i + 2, 2);
                     byte secondbyteval = byte.Parse(secondbyte, System.Globalization.NumberStyles.AllowHexSpecifier);
                     // i counts hex digits, so i/2 is the byte offset. At i = 4 the bytes go to
                     // indexes 2 and 3.
@@ -717,9 +715,7 @@ namespace VelbeVel
                     int time_index = line.IndexOf("-");
                     string name = line.Substring(time_index + 2);
                     string hour_string = line.Substring(0, time_index - 1);
-                    DateTime hour = previous_time;
-
-                    hour = DateTime.Parse(hour_string);
+                    DateTime hour = DateTime.Parse(hour_string);
 
                     // Only the clock time comes from the line. Year, month and day always come
                     // from the session header.

@@ -45,34 +45,26 @@ namespace VelbeVel
         /// </summary>
         static public short GetShortFromBytes(byte[] bytes, int offset)
         {
-            short ss = 0;
             // Little-endian: bytes 0x34,0x12 give 0x1234. The short cast keeps the sign, so
             // 0xFE,0xFF gives -2.
-            ss = (short)(bytes[offset] | (bytes[offset + 1] << 8));
-            return ss;
+            return (short)(bytes[offset] | (bytes[offset + 1] << 8));
         }
 
         static public ushort GetUShortFromBytes(byte[] bytes, int offset)
         {
-            ushort ss = 0;
-            ss = (ushort)(bytes[offset] | (bytes[offset + 1] << 8));
-            return ss;
+            return (ushort)(bytes[offset] | (bytes[offset + 1] << 8));
         }
 
         static public int GetIntFromBytes(byte[] bytes, int offset)
         {
-            int ii = 0;
             // A top byte of 0x80 or above makes the result negative.
-            ii = bytes[offset] | (bytes[offset + 1] << 8) | (bytes[offset + 2] << 16) | (bytes[offset + 3] << 24);
-            return ii;
+            return bytes[offset] | (bytes[offset + 1] << 8) | (bytes[offset + 2] << 16) | (bytes[offset + 3] << 24);
         }
 
         static public uint GetUIntFromBytes(byte[] bytes, int offset)
         {
-            uint ii = 0;
             // The uint casts keep a top byte of 0xFF unsigned.
-            ii = (uint)bytes[offset] | ((uint)bytes[offset + 1] << 8) | ((uint)bytes[offset + 2] << 16) | ((uint)bytes[offset + 3] << 24);
-            return ii;
+            return (uint)bytes[offset] | ((uint)bytes[offset + 1] << 8) | ((uint)bytes[offset + 2] << 16) | ((uint)bytes[offset + 3] << 24);
         }
     }
 }

@@ -114,8 +114,8 @@ namespace VelbeVel
 				// Only clicks on the client area are reported as caption hits, so Windows lets the
 				// user drag the borderless form by its body. Clicks on the list view never reach
 				// this handler, so they still select and drag items.
-				if ((int)m.Result == (int)HTCLIENT)
-					m.Result = new System.IntPtr((int)HTCAPTION);
+				if ((int)m.Result == HTCLIENT)
+					m.Result = new System.IntPtr(HTCAPTION);
 			}
 		}
 

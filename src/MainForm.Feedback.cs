@@ -675,21 +675,21 @@ namespace VelbeVel
         #region eventhandlers
         private void path_goal_box_DragDrop(object sender, DragEventArgs e)
         {
-            DataObject da = (DataObject)e.Data;
-            if (da.ContainsFileDropList())
+            DataObject data = (DataObject)e.Data;
+            if (data.ContainsFileDropList())
             {
-                System.Collections.Specialized.StringCollection files = da.GetFileDropList();
+                System.Collections.Specialized.StringCollection files = data.GetFileDropList();
                 if (files.Count > 0)
                 {
                     // Every dropped file is added to the library, but each one overwrites the goal
                     // box, so with several files the last one in the drop list becomes the goal.
                     foreach (string f in files)
                     {
-                        Buddy.Song ss = buddy.AddSong(f);
-                        this.path_goal_box.Text = ss.Filename;
+                        Buddy.Song song = buddy.AddSong(f);
+                        this.path_goal_box.Text = song.Filename;
                         // The Song object is kept in Tag so the path code can use the track itself
                         // rather than parsing the box text.
-                        this.path_goal_box.Tag = ss;
+                        this.path_goal_box.Tag = song;
                     }
                 }
             }
@@ -699,19 +699,19 @@ namespace VelbeVel
         #region eventhandlers
         private void path_start_box_DragDrop(object sender, DragEventArgs e)
         {
-            DataObject da = (DataObject)e.Data;
-            if (da.ContainsFileDropList())
+            DataObject data = (DataObject)e.Data;
+            if (data.ContainsFileDropList())
             {
-                System.Collections.Specialized.StringCollection files = da.GetFileDropList();
+                System.Collections.Specialized.StringCollection files = data.GetFileDropList();
                 if (files.Count > 0)
                 {
                     // As with the goal box, each dropped file is added and the last one ends up as
                     // the start track.
                     foreach (string f in files)
                     {
-                        Buddy.Song ss = buddy.AddSong(f);
-                        this.path_start_box.Text = ss.Filename;
-                        this.path_start_box.Tag = ss;
+                        Buddy.Song song = buddy.AddSong(f);
+                        this.path_start_box.Text = song.Filename;
+                        this.path_start_box.Tag = song;
                     }
                 }
             }
@@ -725,8 +725,8 @@ namespace VelbeVel
             // DragDrop handler never fires.
             if (!loading)
             {
-                DataObject da = (DataObject)e.Data;
-                if (da.ContainsFileDropList())
+                DataObject data = (DataObject)e.Data;
+                if (data.ContainsFileDropList())
                 {
                     // Accepting whatever effect the source allows is enough for the drop to be
                     // delivered; the handler reads only file paths.
@@ -741,8 +741,8 @@ namespace VelbeVel
         {
             if (!loading)
             {
-                DataObject da = (DataObject)e.Data;
-                if (da.ContainsFileDropList())
+                DataObject data = (DataObject)e.Data;
+                if (data.ContainsFileDropList())
                 {
                     e.Effect = e.AllowedEffect;
                 }

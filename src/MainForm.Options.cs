@@ -683,8 +683,6 @@ namespace VelbeVel
 			lc.Values.SetDimensionType(0, typeof(int));
 			lc.Values.SetDimensionType(1, typeof(TimeSpan));
 			
-			int i=0;
-			
 			foreach (Session session in buddy.Sessions)
 			{
 					int weekday = 0;
@@ -703,7 +701,6 @@ namespace VelbeVel
 					int x = weekday*24 + session.StartTime.Hour;
 				
 					lc.Values.AddValueSet(new object[]{x, session.Length, session.Date.ToShortDateString()});
-					i++;
 			}
 			
 			
@@ -910,20 +907,15 @@ namespace VelbeVel
 			lc.ScaleColor=Color.FromArgb(128, Color.WhiteSmoke);
 			lc.ScaleStepsAbsolute = true;
 			
-			lc.Values = new ValueSets(2);
-			
 			lc.Values.SetDimensionDescription(0, "Session date");
 			lc.Values.SetDimensionDescription(1, "Session length");
 			
 			lc.Values.SetDimensionType(0, typeof(DateTime));
 			lc.Values.SetDimensionType(1, typeof(TimeSpan));
 			
-			int i=0;
-			
 			foreach (Session session in buddy.Sessions)
 			{
 				lc.Values.AddValueSet(new object[]{session.Date, session.Length, session.Date.ToShortDateString()});
-				i++;
 			}
 		
 			

@@ -216,8 +216,7 @@ namespace VelbeVel
 			string ret = term;
 			for (int i = 0; i < closed_bracks.Length; i++)
 			{
-				int n = -1;
-				n = ret.IndexOf(closed_bracks[i], n + 1);
+				int n = ret.IndexOf(closed_bracks[i]);
 				while (n != -1)
 				{				
 					for (int j = 0; j < ops.Length; j++)
@@ -372,9 +371,6 @@ namespace VelbeVel
 		/// </summary>
 		public bool CompileTree(string search_term)
 		{
-			if (tree != null)
-				tree = null;
-
 			tree = new SearchTree();
 			
 			// Trim first so leading or trailing spaces do not become And operators.
@@ -393,7 +389,6 @@ namespace VelbeVel
 
 			term = ExpandOpenBrackets(term);
 			
-			string temp_term = "";
 			// Each word takes the operator that came before it, and the first word defaults to
 			// And.
 			SearchTree.SearchTreeOperators next_op = SearchTree.SearchTreeOperators.And;
@@ -409,11 +404,9 @@ namespace VelbeVel
 						
 						if (sb.Length > 0)
 						{
-							temp_term = sb.ToString();
-							
 							SearchTree.SearchTreeItem sti = new SearchTree.SearchTreeItem();
 							sti.Parent = current_parent;
-							sti.Term = temp_term;
+							sti.Term = sb.ToString();
 							sti.Operator = next_op;
 
 							current_parent.SubItems.Add(sti);
@@ -439,10 +432,9 @@ namespace VelbeVel
 					case '-':
 						if (sb.Length > 0)
 						{
-							temp_term = sb.ToString();
 							SearchTree.SearchTreeItem sti = new SearchTree.SearchTreeItem();
 							sti.Parent = current_parent;
-							sti.Term = temp_term;
+							sti.Term = sb.ToString();
 							sti.Operator = next_op;
 
 							current_parent.SubItems.Add(sti);
@@ -465,10 +457,9 @@ namespace VelbeVel
 					case '|':
 						if (sb.Length > 0)
 						{
-							temp_term = sb.ToString();
 							SearchTree.SearchTreeItem sti = new SearchTree.SearchTreeItem();
 							sti.Parent = current_parent;
-							sti.Term = temp_term;
+							sti.Term = sb.ToString();
 							sti.Operator = next_op;
 
 							current_parent.SubItems.Add(sti);
@@ -491,10 +482,9 @@ namespace VelbeVel
 					case '%':
 						if (sb.Length > 0)
 						{
-							temp_term = sb.ToString();
 							SearchTree.SearchTreeItem sti = new SearchTree.SearchTreeItem();
 							sti.Parent = current_parent;
-							sti.Term = temp_term;
+							sti.Term = sb.ToString();
 							sti.Operator = next_op;
 
 							current_parent.SubItems.Add(sti);
@@ -518,10 +508,9 @@ namespace VelbeVel
 						
 						if (sb.Length > 0)
 						{
-							temp_term = sb.ToString();
 							SearchTree.SearchTreeItem sti = new SearchTree.SearchTreeItem();
 							sti.Parent = current_parent;
-							sti.Term = temp_term;
+							sti.Term = sb.ToString();
 							sti.Operator = next_op;
 
 							current_parent.SubItems.Add(sti);
@@ -543,10 +532,9 @@ namespace VelbeVel
 					case ')':
 						if (sb.Length > 0)
 						{
-							temp_term = sb.ToString();
 							SearchTree.SearchTreeItem sti = new SearchTree.SearchTreeItem();
 							sti.Parent = current_parent;
-							sti.Term = temp_term;
+							sti.Term = sb.ToString();
 							sti.Operator = next_op;
 
 							current_parent.SubItems.Add(sti);
@@ -575,10 +563,9 @@ namespace VelbeVel
 			// The last word has no operator after it, so it is flushed here.
 			if (sb.Length > 0)
 			{
-				temp_term = sb.ToString();
 				SearchTree.SearchTreeItem sti = new SearchTree.SearchTreeItem();
 				sti.Parent = current_parent;
-				sti.Term = temp_term;
+				sti.Term = sb.ToString();
 				sti.Operator = next_op;
 
 				current_parent.SubItems.Add(sti);

@@ -38,8 +38,6 @@ namespace VelbeVel
 		/// </summary>
 		public static string ToXml(object o)
 		{
-			string ret = "";
-
 			XmlSerializer serializer = new XmlSerializer(o.GetType());
 			MemoryStream memory_stream = new MemoryStream();
 			TextWriter stream = new StreamWriter(memory_stream);
@@ -49,9 +47,7 @@ namespace VelbeVel
 			stream.Flush();
 			stream.Close();
 			byte[] bytes = memory_stream.ToArray();
-			ret = System.Text.Encoding.UTF8.GetString(bytes);
-			
-			return ret;
+			return System.Text.Encoding.UTF8.GetString(bytes);
 		}
 
 		/// <summary>
@@ -64,7 +60,7 @@ namespace VelbeVel
 			if (org == null)
 				return "";
 
-			string ret = new string(org.ToCharArray());
+			string ret = org;
 
 			// Turns back the "&#hex;" form that ToXmlString writes for control characters, such as
 			// "&#1b;", first: "&#10;" is 0x10 there, not a decimal 10. Escaped text such as
@@ -129,26 +125,26 @@ namespace VelbeVel
 			if (string.IsNullOrEmpty(org))
 				return "";
 
-			string ret = new string(org.ToCharArray());
+			string ret = org;
 
 			int n = 0;
-			List<int> l = new List<int>();
+			List<int> positions = new List<int>();
 			// Positions are collected first, so the '&' in later replacements is never escaped
 			// again.
 			while ((n = ret.IndexOf("&", n)) != -1)
 			{
-				l.Add(n);
+				positions.Add(n);
 				if (n >= ret.Length - 1)
 					break;
 				n++;
 			}
 
-			for (int i = 0; i < l.Count; i++)
+			for (int i = 0; i < positions.Count; i++)
 			{
 				// Each earlier replacement added 4 characters, so index i shifts by i*4: "a&b&c"
 				// has '&' at 1 and 3, replaced at 1 and 7.
-				ret = ret.Remove(l[i] + i * 4, 1);
-				ret = ret.Insert(l[i] + i * 4, "&amp;");
+				ret = ret.Remove(positions[i] + i * 4, 1);
+				ret = ret.Insert(positions[i] + i * 4, "&amp;");
 			}
 
 			ret = ret.Replace("<", "&lt;");
@@ -203,21 +199,21 @@ namespace VelbeVel
 	[XmlRoot("Test")]
 	public class XmlTest
 	{
-		private int v;
-		private int[] va;
-		private List<int> va2 = new List<int>();
+		private int value;
+		private int[] int_array;
+		private List<int> int_list = new List<int>();
 		private List<XmlTestItem> items = new List<XmlTestItem>();
 
 		[XmlAttribute("Value")]
-		public int V { get { return v; } set { v = value; } }
+		public int Value { get { return this.value; } set { this.value = value; } }
 		/// <summary>
 		/// XmlElement on a collection writes each value as a sibling element with no wrapper, while
 		/// XmlArray below wraps the items in &lt;Items&gt;.
 		/// </summary>
 		[XmlElement("IntArray")]
-		public int[] Va { get { return va; } set { va = value; } }
+		public int[] IntArray { get { return int_array; } set { int_array = value; } }
 		[XmlElement("IntList")]
-		public List<int> Va2 { get { return va2; } set { va2 = value; } }
+		public List<int> IntList { get { return int_list; } set { int_list = value; } }
 		[XmlArray("Items")]
 		[XmlArrayItem("Item", typeof(XmlTestItem))]
 		public List<XmlTestItem> Items { get { return items; } set { items = value; } }
@@ -232,13 +228,13 @@ namespace VelbeVel
 		{
 			int[] va = new int[3] { 24, 12, 33 };
 			XmlTest t = new XmlTest();
-			t.V = 50;
-			t.Va = va;
+			t.Value = 50;
+			t.IntArray = va;
 
-			t.Va2.Add(23);
-			t.Va2.Add(66);
-			t.Va2.Add(98);
-			t.Va2.Add(4);
+			t.IntList.Add(23);
+			t.IntList.Add(66);
+			t.IntList.Add(98);
+			t.IntList.Add(4);
 
 			t.Items.Add(new XmlTestItem("lordemex", "00a"));
 			t.Items.Add(new XmlTestItem("epic", "00b"));
@@ -249,20 +245,19 @@ namespace VelbeVel
 
 			XmlTest t2 = (XmlTest)Xml.FromXml(t_xml, typeof(XmlTest));
 			if (t2 != null)
-				Console.WriteLine("test2 value:" + t2.V);
+				Console.WriteLine("test2 value:" + t2.Value);
 
-			Assert.IsTrue((t2 != null && t2.V == 50 && t2.Va[0] == 24 && t2.Va2[2] == 98), "Test2 values were not correct");
+			Assert.IsTrue((t2 != null && t2.Value == 50 && t2.IntArray[0] == 24 && t2.IntList[2] == 98), "Test2 values were not correct");
 
-			t_xml = "";
 			// A second round trip checks that a deserialized object serializes back to the same
 			// values.
 			t_xml = t2.ToXml();
 
 			XmlTest t3 = (XmlTest)Xml.FromXml(t_xml, typeof(XmlTest));
 			if (t3 != null)
-				Console.WriteLine("test3 value:" + t3.V);
+				Console.WriteLine("test3 value:" + t3.Value);
 
-			Assert.IsTrue((t3 != null && t3.V == 50 && t3.Va[0] == 24 && t3.Va2[2] == 98), "Test3 values were not correct");
+			Assert.IsTrue((t3 != null && t3.Value == 50 && t3.IntArray[0] == 24 && t3.IntList[2] == 98), "Test3 values were not correct");
 
 		}
 	}
