@@ -8,7 +8,7 @@ using NUnit.Framework;
 namespace VelbeVel.Tests
 {
 	/// <summary>
-	/// Starts MainForm the way Runner.Main does, on a VirtualDJ home folder the test writes, and
+	/// Starts MainForm the way Program.Main does, on a VirtualDJ home folder the test writes, and
 	/// drives it through its controls. Private controls and busy flags are reached by reflection.
 	/// </summary>
 	public class Runner

@@ -11,7 +11,7 @@ namespace VelbeVel.Tests
 	/// Each of these gave a wrong result once; the program's own paths must keep them right.
 	/// </summary>
 	[TestFixture, Apartment(ApartmentState.STA)]
-	public class SlipTests
+	public class RegressionTests
 	{
 		const string Music = "C:\\Music\\";
 

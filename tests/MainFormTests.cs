@@ -9,11 +9,12 @@ using NUnit.Framework;
 namespace VelbeVel.Tests
 {
 	/// <summary>
-	/// The song jobs, each through MainForm as a user drives it. The history of Runner has two
-	/// sessions: A, B, C, D on 2008/12/24 and E, B, C on 2009/01/10; F is only in the database.
+	/// The songs, their pages and the options, each through MainForm as a user drives it. The
+	/// history of Runner has two sessions: A, B, C, D on 2008/12/24 and E, B, C on 2009/01/10; F is
+	/// only in the database.
 	/// </summary>
 	[TestFixture, Apartment(ApartmentState.STA)]
-	public class SongJobTests
+	public class MainFormTests
 	{
 		const string Music = "C:\\Music\\";
 		MainForm form;
