@@ -1776,13 +1776,12 @@ namespace VelbeVel
             tmpx = r.X + (int) (i * scale_x);
             tmpy = r.Bottom - this.GetCoord(0, this.values.Values[i].Values[0], this.values.Types[0], scale_y);
           }
-          Point tmp = new Point(tmpx, tmpy);
-          points[i + 1] = tmp;
+          points[i + 1] = new Point(tmpx, tmpy);
         }
         points[valsize + 1] = new Point(r.Right, r.Bottom);
         
-        Pen pen2a = new Pen(this.line_color, this.line_width);
-        g.DrawLines(pen2a, points);
+        Pen line_pen = new Pen(this.line_color, this.line_width);
+        g.DrawLines(line_pen, points);
         
         // draw the line in bold in order to make it more visable ...
 
@@ -1792,14 +1791,14 @@ namespace VelbeVel
         // point, at alpha 240. The two corner points are skipped.
         for (int i = 1; i < points.Length - 1; i++) {
           Point p0 = points[i];
-          int l = p0.X;
-          int j = p0.Y;
+          int x = p0.X;
+          int y = p0.Y;
           // Points outside the bitmap are skipped, because GetPixel and SetPixel throw outside its
           // bounds.
-          if (j >= 0 && j < this.size.Height && l >= 0 && l < this.size.Width) {
-            Color c = bmp.GetPixel(l, j);
+          if (y >= 0 && y < this.size.Height && x >= 0 && x < this.size.Width) {
+            Color c = bmp.GetPixel(x, y);
             Color n = Color.FromArgb(line_alpha, (this.line_color.R + c.R) / 2, (this.line_color.G + c.G) / 2, (this.line_color.B + c.B) / 2);
-            bmp.SetPixel(l, j, n);
+            bmp.SetPixel(x, y, n);
           }
         }
         
@@ -1809,42 +1808,42 @@ namespace VelbeVel
         for (int w = 0; w < this.line_width; w++) {
           for (int i = 1; i < points.Length - 1; i++) {
             Point p0 = points[i];
-            int l = p0.X + w;
-            int j = p0.Y;
-            if (j >= 0 && j < this.size.Height && l >= 0 && l < this.size.Width) {
-              Color c = bmp.GetPixel(l, j);
+            int x = p0.X + w;
+            int y = p0.Y;
+            if (y >= 0 && y < this.size.Height && x >= 0 && x < this.size.Width) {
+              Color c = bmp.GetPixel(x, y);
               Color n = Color.FromArgb(line_alpha, (this.line_color.R + c.R) / 2, (this.line_color.G + c.G) / 2, (this.line_color.B + c.B) / 2);
-              bmp.SetPixel(l, j, n);
+              bmp.SetPixel(x, y, n);
             }
           }
           for (int i = 1; i < points.Length - 1; i++) {
             Point p0 = points[i];
-            int l = p0.X - w;
-            int j = p0.Y;
-            if (j >= 0 && j < this.size.Height && l >= 0 && l < this.size.Width) {
-              Color c = bmp.GetPixel(l, j);
+            int x = p0.X - w;
+            int y = p0.Y;
+            if (y >= 0 && y < this.size.Height && x >= 0 && x < this.size.Width) {
+              Color c = bmp.GetPixel(x, y);
               Color n = Color.FromArgb(line_alpha, (this.line_color.R + c.R) / 2, (this.line_color.G + c.G) / 2, (this.line_color.B + c.B) / 2);
-              bmp.SetPixel(l, j, n);
+              bmp.SetPixel(x, y, n);
             }
           }
           for (int i = 1; i < points.Length - 1; i++) {
             Point p0 = points[i];
-            int l = p0.X;
-            int j = p0.Y + w;
-            if (j >= 0 && j < this.size.Height && l >= 0 && l < this.size.Width) {
-              Color c = bmp.GetPixel(l, j);
+            int x = p0.X;
+            int y = p0.Y + w;
+            if (y >= 0 && y < this.size.Height && x >= 0 && x < this.size.Width) {
+              Color c = bmp.GetPixel(x, y);
               Color n = Color.FromArgb(line_alpha, (this.line_color.R + c.R) / 2, (this.line_color.G + c.G) / 2, (this.line_color.B + c.B) / 2);
-              bmp.SetPixel(l, j, n);
+              bmp.SetPixel(x, y, n);
             }
           }
           for (int i = 1; i < points.Length - 1; i++) {
             Point p0 = points[i];
-            int l = p0.X;
-            int j = p0.Y - w;
-            if (j >= 0 && j < this.size.Height && l >= 0 && l < this.size.Width) {
-              Color c = bmp.GetPixel(l, j);
+            int x = p0.X;
+            int y = p0.Y - w;
+            if (y >= 0 && y < this.size.Height && x >= 0 && x < this.size.Width) {
+              Color c = bmp.GetPixel(x, y);
               Color n = Color.FromArgb(line_alpha, (this.line_color.R + c.R) / 2, (this.line_color.G + c.G) / 2, (this.line_color.B + c.B) / 2);
-              bmp.SetPixel(l, j, n);
+              bmp.SetPixel(x, y, n);
             }
           }
         }
@@ -1860,7 +1859,7 @@ namespace VelbeVel
         
         // The drawing objects hold GDI handles, so they are released once the image is drawn.
         brush_fill.Dispose();
-        pen2a.Dispose();
+        line_pen.Dispose();
         pen2.Dispose();
         pen.Dispose();
         font_small.Dispose();
